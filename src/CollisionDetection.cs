@@ -34,6 +34,8 @@ public class CollisionDetection : MonoBehaviour {
 	public GameObject HintObj;
 	public GameObject ShopperHint;
 	public GameObject BarCodeHint;
+	public GameObject ItemPriceText;
+	public GameObject TotalPriceText;
 	// Use this for initialization
 	void Start () {
 
@@ -45,7 +47,7 @@ public class CollisionDetection : MonoBehaviour {
 	
 	}
 	/// <summary>
-	/// Only the object named ShopperBag reacts. The iTween.Count check skips items that are still
+	/// Only the objects named ShopperBag and BarCodeScanner react. The iTween.Count check skips items that are still
 	/// tweening, so one drop is not handled twice.
 	/// </summary>
 	void OnTriggerEnter2D(Collider2D collisionObject)
@@ -95,7 +97,20 @@ public class CollisionDetection : MonoBehaviour {
 				"easeType",iTween.EaseType.linear,"islocal", true));
 			StartCoroutine ("NextItemInstantiate",collisionObject.gameObject);
 
-		} 
+		}
+		// The scanner prices the belt item into the bill from the table PlusButton uses, and stays
+		// off until NextItemInstantiate turns it on for the next item.
+		else if (gameObject.name == "BarCodeScanner" && (collisionObject.name=="PurchaseItem1(Clone)" || collisionObject.name=="PurchaseItem2(Clone)" || collisionObject.name=="PurchaseItem3(Clone)") && iTween.Count(collisionObject.gameObject)<=0)
+		{
+			float[] prices = StaticVariables.CatergorySelect == 1 ? StaticVariables.ItemsPrice1 : StaticVariables.CatergorySelect == 2 ? StaticVariables.ItemsPriceForFood : StaticVariables.ItemsPriceForGrocery;
+			StaticVariables.TotalPrice += prices [StaticVariables.RandomItem - 1];
+			ItemPriceText.GetComponent<Text> ().text = prices [StaticVariables.RandomItem - 1].ToString ();
+			TotalPriceText.GetComponent<Text> ().text = StaticVariables.TotalPrice.ToString ();
+			BarCodeScanner.GetComponent<BoxCollider2D> ().enabled = false;
+			BarCodeHint.SetActive (false);
+			ShopperHint.SetActive (true);
+			iTween.MoveTo (ShopperBag.gameObject, iTween.Hash ("x", -206, "time", .5f, "easeType", iTween.EaseType.linear, "islocal", true));
+		}
 		}
 	/// <summary>
 	/// Advances the customer after an item is bagged. It either finishes the order and shows the
