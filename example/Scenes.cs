@@ -16,7 +16,7 @@ public static class Scenes
 		["LevelTarget"] = "LevelTargetPopup", ["TotalCoinsText"] = "TotalCoins", ["RobotTopText"] = "TopRobotsText",
 		["CandyTopText"] = "TopCandiesText", ["BagsTopText"] = "TopBagsText", ["BagsTargetText"] = "BagsText",
 		["NoOfCustomersDone"] = "NoOfCustomersDoneText", ["ItemsObject"] = "Items", ["CreditSlip2"] = "CashSlip2",
-		["creditCard"] = "CreditCard", ["atmCalculator"] = "AtmCalculator", ["CreditCardHint"] = "creditCardHint",
+		["creditCard"] = "CreditCard", ["nfcMobile"] = "NFCMobile", ["atmCalculator"] = "AtmCalculator", ["CreditCardHint"] = "creditCardHint",
 		["CashSlipHint"] = "cashSlipHint", ["CashSlipHint2"] = "cashSlipHint2", ["CreditSlipHint"] = "creditSlipHint",
 		["CalculationObj"] = "belt1", ["ReturnAmountParent"] = "ReturnRupees", ["wallet"] = "Wallet",
 		["CustomerList"] = "CustomersList", ["LevelFail"] = "LevelFailed", ["BarCodeMachineIcon"] = "BarCodeMachine",
@@ -203,8 +203,8 @@ public static class Scenes
 
 		// Counter: customers, belt, change tray, wallet, cash box, bag and machines.
 		N("CustomersList", canvas);
-		N("Items", canvas);
-		N("ReturnRupees", canvas);
+		N("Items", canvas, true, 0, -150);
+		N("ReturnRupees", canvas, true, -250, -225);
 		var wallet = N("Wallet", canvas, false, 50, -50);
 		wallet.transform.localScale = Vector3.zero;
 		wallet.AddComponent<BoxCollider2D>();
@@ -223,11 +223,11 @@ public static class Scenes
 		}).ToArray();
 		calc.AmountPopup = bands.Select(amount => N("AmountPopup" + amount, canvas, false)).ToArray();
 		Draggable<BoxCollider2D>(N("CreditCard", wallet, false));
-		var cashBox = N("CashBox", canvas);
+		var cashBox = N("CashBox", canvas, true, 0, -250);
 		cashBox.transform.localScale = Vector3.zero;
 		foreach (var slot in new[] { "1Dollar", "2Dollar", "5Dollar", "10Dollar", "20Dollar", "50Dollar" })
 		{
-			var s = N(slot, cashBox);
+			var s = N(slot, cashBox, true, -200 + 80 * cashBox.transform.childCount);
 			s.AddComponent<BoxCollider2D>();
 			s.AddComponent<CustomerAmountCollision>();
 		}
@@ -238,19 +238,19 @@ public static class Scenes
 
 		var monitor = N("ScreenMonitor", canvas, false);
 		foreach (var text in new[] { "BillTextScreen", "ReturnCalText", "ReturnTextObj" }) N(text, monitor, !Hidden.Contains(text));
-		var barcode = N("BarCodeMachine", canvas, false);
+		var barcode = N("BarCodeMachine", canvas, false, -300, 100);
 		var scanner = N("BarCodeScanner", barcode);
 		scanner.AddComponent<BoxCollider2D>();
 		scanner.AddComponent<CollisionDetection>();
 		foreach (var text in new[] { "ItemPriceText", "TotalPriceText", "ReturnBarCodeText", "ReturnBarText" }) N(text, barcode, !Hidden.Contains(text));
-		var atm = N("ATMIcon", canvas, false);
+		var atm = N("ATMIcon", canvas, false, 300, 100);
 		var atmScanner = N("ATMScannerMachine", atm);
 		atmScanner.AddComponent<BoxCollider2D>();
 		atmScanner.AddComponent<CustomerAmountCollision>();
 		N("creditCard2", atmScanner, false);
 		var atmButton = N("AtmMachineButton", atm);
 		Click(atmButton, () => calc.AtmMachineButton(atmButton));
-		var nfc = N("NFCMAchine", N("NFCIcon", canvas, false));
+		var nfc = N("NFCMAchine", N("NFCIcon", canvas, false, 300, -100));
 		nfc.AddComponent<BoxCollider2D>();
 		nfc.AddComponent<CustomerAmountCollision>();
 		var phone = Draggable<BoxCollider2D>(N("NFCMobile", N("GameObject 1", canvas), false, 50, 25));
@@ -277,7 +277,7 @@ public static class Scenes
 		N("AtmTextOBj", atmKeypad);
 
 		// Slips, and the prefabs the code copies.
-		var bottomLeft = N("BottomLeft", canvas);
+		var bottomLeft = N("BottomLeft", canvas, true, -400, -300);
 		Draggable<BoxCollider2D>(N("CashSlip", bottomLeft, false));
 		Draggable<BoxCollider2D>(N("CashSlip2", bottomLeft, false));
 		calc.CreditCard3Pref = Engine.Prefab(Draggable<BoxCollider2D>(N("CreditCard3")));
