@@ -94,10 +94,9 @@ public class CheckoutTests
 		p.StartLevel();
 		Assert.Equal(2, StaticVariables.PaymentType);
 		p.RingUpOrder();
-		string total = StaticVariables.TotalPrice.ToString(CultureInfo.InvariantCulture);
 		p.Tap("Customer(Clone)");
 		p.Wait(1.5f);
-		total = StaticVariables.TotalPrice.ToString(CultureInfo.InvariantCulture);
+		string total = StaticVariables.TotalPrice.ToString(CultureInfo.InvariantCulture);
 		p.Drop("CreditCard", "ATMScannerMachine");
 		p.Wait(2.2f);
 		Assert.True(On("AtmCalculator"));
