@@ -136,4 +136,24 @@ public class LevelTargetTests
 		p.Wait(0.4f);
 		Assert.Contains("OpenURL " + AdNetworkID_Android.RateApp_URL, p.Log.ToString());
 	}
+
+	[Theory]
+	[InlineData(200)]
+	[InlineData(0)]
+	public void G6_store_opened_from_save_me_spends_a_bought_candy_on_close_or_fails_the_level(int coins)
+	{
+		using var p = new Play(Progress("", 1, coins));
+		p.ToLevel(1, 1);
+		p.StartLevel();
+		p.Until(() => Y("SaveMePopup") > -1, 70);
+		p.Tap("SaveBtn");
+		p.Wait(1);
+		Assert.Equal(0, Y("StorePopup"), 1);
+		if (coins > 0) p.Tap("candy");
+		p.Tap("CloseButtonStore");
+		p.Wait(1);
+		Assert.Equal(0, p.Pref("Candy1"));
+		Assert.Equal(coins > 0, Image("PatienceBar").fillAmount == 1);
+		Assert.Equal(coins == 0, Y("LevelFailed") > -50);
+	}
 }

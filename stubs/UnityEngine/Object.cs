@@ -28,13 +28,11 @@ namespace UnityEngine
 		public static void Destroy(Object o, float t) { if (o) Engine.Destroy(o, t); }
 		public static void DontDestroyOnLoad(Object o) => Engine.KeepOnLoad(o is Component c ? c.gameObject : (GameObject)o);
 
-		public static T Instantiate<T>(T original) where T : Object => (T)Instantiate((Object)original);
-		public static Object Instantiate(Object original)
+		public static GameObject Instantiate(GameObject original)
 		{
-			var go = original as GameObject ?? ((Component)original).gameObject;
-			var clone = go.Clone(null);
-			clone.name = go.name + "(Clone)";
-			return original is GameObject ? clone : clone.GetComponent(original.GetType().Name);
+			var clone = original.Clone(null);
+			clone.name = original.name + "(Clone)";
+			return clone;
 		}
 	}
 
@@ -44,7 +42,6 @@ namespace UnityEngine
 		bool active = true;
 		string objectTag = "Untagged";
 
-		public GameObject() : this("New Game Object") { }
 		public GameObject(string name)
 		{
 			this.name = name;
@@ -108,9 +105,7 @@ namespace UnityEngine
 		public override string name { get => owner.name; set => owner.name = value; }
 		public string tag { get => owner.tag; set => owner.tag = value; }
 		public T GetComponent<T>() where T : class => owner.GetComponent<T>();
-		public Component GetComponent(string type) => owner.GetComponent(type);
 		public void SendMessage(string methodName) => owner.SendMessage(methodName, null);
-		public void SendMessage(string methodName, object value) => owner.SendMessage(methodName, value);
 		internal virtual Component CloneComponent() => (Component)MemberwiseClone();
 	}
 

@@ -69,7 +69,6 @@ namespace UnityEngine
 		internal static double timeAsDouble, unscaledTimeAsDouble;
 		public static float timeScale = 1;
 		public static float deltaTime, unscaledDeltaTime;
-		public static float time => (float)timeAsDouble;
 		internal static void Advance(float step)
 		{
 			unscaledDeltaTime = step;
@@ -132,11 +131,9 @@ namespace UnityEngine
 			}
 		}
 
-		public static int GetInt(string key) => GetInt(key, 0);
-		public static int GetInt(string key, int defaultValue) => values.TryGetValue(key, out var v) && int.TryParse(v, out var i) ? i : defaultValue;
+		public static int GetInt(string key) => values.TryGetValue(key, out var v) && int.TryParse(v, out var i) ? i : 0;
 		public static void SetInt(string key, int value) => SetString(key, value.ToString(CultureInfo.InvariantCulture));
 		public static string GetString(string key) => values.TryGetValue(key, out var v) ? v : "";
-		public static bool HasKey(string key) => values.ContainsKey(key);
 		public static void SetString(string key, string value)
 		{
 			values[key] = value;
