@@ -159,17 +159,24 @@ public class RuleTests
 	{
 		using var p = new Play(Progress("", 1, 0));
 		p.ToLevel(1, 1);
+		p.Tap("CoinsSelect");
+		foreach (var pack in new[] { "coin1", "coin2", "coin3", "SpecialBuyBtn" }) p.Tap(pack);
+		var skus = Requested(p).Append("unknown").ToArray();
 		var store = Obj("GOBJ").GetComponent<StoreScript>();
-		var paid = new[] { "100coins", "500coins", "1000coins", "special", "unknown" }.Select(sku =>
+		var paid = skus.Select(sku =>
 		{
 			int before = p.Pref("TotalCoins");
-			store.PurchaseSuccessful("com.syrinia.supermarket.cashier.cash.register.grocery." + sku);
+			store.PurchaseSuccessful(sku);
 			return p.Pref("TotalCoins") - before;
 		});
 		Assert.Equal(new[] { 100, 500, 1000, 500, 0 }, paid.ToArray());
 		Assert.Equal((15, 3, 3), (p.Pref("Bags1"), p.Pref("Robot1"), p.Pref("Candy1")));
 		Assert.Equal("15", Text("TopBagsText"));
 	}
+
+	// The SKUs the game asked the billing plug-in for, in order.
+	public static string[] Requested(Play p) =>
+		System.Text.RegularExpressions.Regex.Matches(p.Log.ToString(), @"Billing: (\S+) not paid").Select(m => m.Groups[1].Value).ToArray();
 
 	[Fact]
 	public void A_key_past_the_price_or_off_the_tendered_note_is_wrong()

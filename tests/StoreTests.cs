@@ -63,8 +63,8 @@ public class StoreTests
 		p.Tap("SpecialBuyBtn");
 		p.Wait(1);
 		Assert.Equal(30, p.Pref("TotalCoins"));
-		Assert.Contains("not paid", p.Log.ToString());
-		Obj("GOBJ").GetComponent<StoreScript>().PurchaseSuccessful("com.syrinia.supermarket.cashier.cash.register.grocery.1000coins");
+		Assert.Equal(4, RuleTests.Requested(p).Length);
+		Obj("GOBJ").GetComponent<StoreScript>().PurchaseSuccessful(RuleTests.Requested(p)[2]);
 		Assert.Equal(1030, p.Pref("TotalCoins"));
 		Assert.Equal("1030", Text("TotalCoins"));
 	}
