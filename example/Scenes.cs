@@ -30,7 +30,7 @@ public static class Scenes
 	// Blank objects that the code shows with SetActive(true) start hidden.
 	static readonly HashSet<string> Hidden = new HashSet<string>
 	{
-		"TapSound", "HintObj", "ShopperHint", "BarCodeHint", "CashCollectHint", "CashCollectHint2", "CashReturnHint", "CashReturnHint2",
+		"HintObj", "ShopperHint", "BarCodeHint", "CashCollectHint", "CashCollectHint2", "CashReturnHint", "CashReturnHint2",
 		"cashSlipHint", "cashSlipHint2", "creditCardHint", "CreditCardReturnHint", "creditSlipHint", "nfcMobileHint", "CustomerPoint",
 		"popup1", "popup2", "popup3", "popup4", "popup5", "popup6", "Cash1", "Cash2", "CoinsReward", "BagsReward", "TransBG",
 		"WrongAmountText", "ReturnCalText", "ReturnTextObj", "ReturnBarCodeText", "ReturnBarText",
