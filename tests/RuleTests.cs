@@ -111,15 +111,7 @@ public class RuleTests
 		p.ToLevel(1, 1);
 		p.StartLevel();
 		p.RingUpOrder();
-		p.Tap("Customer(Clone)");
-		p.Wait(3);
-		int note = StaticVariables.CustomerHaveRupees;
-		p.Type(note.ToString());
-		p.Tap("TotalBtn");
-		p.Wait(0.5f);
-		var group = Obj("Wallet" + note).transform;
-		foreach (var value in Enumerable.Range(0, group.childCount).Select(i => group.GetChild(i).name).ToList()) p.Drop(value, value + "Dollar");
-		p.Wait(1);
+		p.TakeNotes();
 		float change = StaticVariables.ReturnAmout;
 		Assert.True(change > 0 && change < 5);
 		p.Drop("5D(Clone)", "Wallet");
