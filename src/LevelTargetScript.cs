@@ -1044,7 +1044,7 @@ public GameObject[] BG;
 	
 	IEnumerator RateClickedDelay()
 	{
-		yield return new WaitForSeconds(.3f);
+		yield return new WaitForSecondsRealtime(.3f);
 		
 		Application.OpenURL (AdNetworkID_Android.RateApp_URL);
 	}

@@ -819,6 +819,8 @@ public class calculationScript : MonoBehaviour {
 		CoinsEarnedCustomer = 0;
 		StaticVariables.TotalPrice = 0;
 		StaticVariables.CustomerAmountCount = 0;
+		LastCount = 0;
+		StaticVariables.CustomerEntertained = false;
 		ClearButtonOBj.GetComponent<Button> ().interactable = true;
 		// Each served customer uses one bag from the saved count for this category. Nothing here
 		// stops the count going negative.
@@ -2918,6 +2920,7 @@ public class calculationScript : MonoBehaviour {
 		if(PlayerPrefs.GetInt ("Sound")==0){
 			TapSound.GetComponent<AudioSource> ().Play ();
 		}
+		StaticVariables.resetAllVariables ();
 		StaticVariables.LevelSelectBtnPress = true;
 
 		LoadingScreen.SetActive(true);

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Globalization;
 using UnityEngine;
 using Xunit;
@@ -117,20 +118,28 @@ public class CheckoutTests
 	}
 
 	[Fact]
-	public void P6_phone_payment_on_the_nfc_machine()
+	public void P6_phone_payment_on_the_nfc_machine_and_the_next_customers_pay_as_usual()
 	{
-		using var p = new Play(3, Progress("3,3,3,3,3", 8, 50, ("AtmCard1", 1), ("NFC1", 1)));
+		using var p = new Play(3, Progress("3,3,3,3,3", 8, 50, ("NFC1", 1)));
 		p.ToLevel(1, 8);
 		p.StartLevel();
-		Assert.Equal(3, StaticVariables.PaymentType);
-		p.RingUpOrder();
-		p.Tap("Customer(Clone)");
-		p.Wait(0.6f);
-		p.Drop("NFCMobile", "NFCMAchine");
-		p.Wait(5.5f);
-		Assert.Equal("1", Text("NoOfCustomersDoneText"));
-		Assert.False(On("NFCMobile"));
-		p.Until(() => On("popup1"));
+		var paid = new List<int>();
+		for (int served = 1; served <= 4; served++)
+		{
+			p.RingUpOrder();
+			paid.Add(StaticVariables.PaymentType);
+			if (StaticVariables.PaymentType == 3)
+			{
+				p.Tap("Customer(Clone)");
+				p.Wait(0.6f);
+				p.Drop("NFCMobile", "NFCMAchine");
+				p.Wait(5.5f);
+				Assert.False(On("NFCMobile"));
+			}
+			else p.PayCash();
+			p.Until(() => Text("NoOfCustomersDoneText") == served.ToString());
+		}
+		Assert.Equal(new[] { 3, 1, 1, 3 }, paid);
 	}
 
 	[Fact]
@@ -172,10 +181,16 @@ public class CheckoutTests
 		p.Tap("CandyBtnTop");
 		Assert.Equal(0, p.Pref("Candy1"));
 		Assert.Equal(1f, Image("PatienceBar").fillAmount);
+		p.Type(Price());
+		p.Tap("PlusBtn");
 		p.Tap("RobotBtnTop");
 		Assert.Equal(0, p.Pref("Robot1"));
 		Assert.Equal("1", Text("NoOfCustomersDoneText"));
 		p.Until(() => On("popup1"));
+		string price = Price();
+		p.Type(price);
+		p.Tap("PlusBtn");
+		Assert.Equal(price, Text("BillTextShow"));
 		p.Wait(5);
 		p.Tap("CandyBtnTop");
 		p.Wait(1);
@@ -222,7 +237,7 @@ public class CheckoutTests
 	}
 
 	[Fact]
-	public void P11_leaving_the_level_the_back_fade_and_free_coins()
+	public void P11_leaving_the_level_the_back_fade_free_coins_and_the_next_level_plays_fresh()
 	{
 		using var p = new Play();
 		p.ToLevel(1, 1);
@@ -230,10 +245,33 @@ public class CheckoutTests
 		p.Wait(0.3f);
 		Assert.True(On("FAdeObj"));
 		Assert.InRange(Image("FAdeObj").color.a, 0.1f, 0.9f);
+		p.StartLevel();
+		for (int customer = 0; customer < 2; customer++)
+		{
+			p.RingUpOrder();
+			p.PayCash();
+		}
+		p.Until(() => Y("LevelComplete") > -1);
+		int coins = p.Pref("TotalCoins");
 		p.Tap("FreeCoinsBtn");
 		p.Wait(0.1f);
-		Assert.Equal(65, p.Pref("TotalCoins"));
-		Assert.Equal("65", Text("TotalCoins"));
+		Assert.Equal(coins + 15, p.Pref("TotalCoins"));
+		Assert.Equal((coins + 15).ToString(), Text("TotalCoins"));
+		p.Tap("LevelSelectionBtn");
+		p.Until(() => p.Scene == "SelectionScene");
+		p.Wait(1.5f);
+		p.Tap("Level2");
+		p.Until(() => p.Scene == "GamePlay");
+		p.Wait(1.5f);
+		p.StartLevel();
+		for (int customer = 0; customer < 3; customer++)
+		{
+			int items = p.RingUpOrder();
+			Assert.Equal(StaticVariables.restrictNoOfOrdersForCustomer, items);
+			p.PayCash();
+		}
+		p.Until(() => Y("LevelComplete") > -1);
+		Assert.Equal("1,1,1,0,0,0,0,0,0,0", PlayerPrefs.GetString("Catergory1Unlock"));
 		p.Tap("LevelDoneBtn");
 		p.Wait(1.6f);
 		Assert.Equal("SelectionScene", p.Scene);

@@ -132,6 +132,8 @@ public class LevelTargetTests
 		Assert.Equal(-800, Y("StorePopup"), 1);
 		Assert.True(On("LevelTargetPopup"));
 		p.Tap("SettingBtn");
+		p.Wait(1);
+		Assert.Equal(0, Time.timeScale);
 		p.Tap("RateUsBtn");
 		p.Wait(0.4f);
 		Assert.Contains("OpenURL " + AdNetworkID_Android.RateApp_URL, p.Log.ToString());

@@ -117,6 +117,7 @@ namespace UnityEngine
 			switch (co.waitingFor)
 			{
 				case WaitForSeconds _: return Time.timeAsDouble >= co.wakeAt;
+				case WaitForSecondsRealtime _: return Time.unscaledTimeAsDouble >= co.wakeAt;
 				case AsyncOperation op: return op.isDone;
 				case Coroutine inner: return inner.done;
 				default: return true;
@@ -137,6 +138,7 @@ namespace UnityEngine
 				co.waitingFor = top.Current;
 				if (top.Current is IEnumerator nested) { co.stack.Push(nested); continue; }
 				if (top.Current is WaitForSeconds wait) co.wakeAt = Time.timeAsDouble + wait.seconds;
+				if (top.Current is WaitForSecondsRealtime real) co.wakeAt = Time.unscaledTimeAsDouble + real.seconds;
 				return;
 			}
 		}

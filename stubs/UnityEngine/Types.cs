@@ -180,6 +180,11 @@ namespace UnityEngine
 		internal float seconds;
 		public WaitForSeconds(float seconds) { this.seconds = seconds; }
 	}
+	public class WaitForSecondsRealtime : YieldInstruction
+	{
+		internal float seconds;
+		public WaitForSecondsRealtime(float seconds) { this.seconds = seconds; }
+	}
 }
 
 namespace UnityEngine.SceneManagement { internal static class SceneManagementNamespace { } }
