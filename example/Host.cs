@@ -73,18 +73,12 @@ public static class Host
 			&& itemCollider != null && itemCollider.enabled && targetCollider != null && targetCollider.enabled;
 		if (touched)
 		{
-			foreach (var script in target.GetComponents<MonoBehaviour>()) Trigger(script, itemCollider);
-			foreach (var script in item.GetComponents<MonoBehaviour>()) Trigger(script, targetCollider);
+			foreach (var script in target.GetComponents<MonoBehaviour>()) script.Call("OnTriggerEnter2D", itemCollider, true);
+			foreach (var script in item.GetComponents<MonoBehaviour>()) script.Call("OnTriggerEnter2D", targetCollider, true);
 		}
 		drag.EndDrag(rect);
 		Engine.Frame();
 		return (touched ? "dropped " : "moved ") + itemName + (touched ? " on " : " but it touched nothing at ") + targetName;
-	}
-
-	static void Trigger(MonoBehaviour script, Collider2D other)
-	{
-		var m = script.GetType().GetMethod("OnTriggerEnter2D", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic);
-		m?.Invoke(script, new object[] { other });
 	}
 
 	public static string Show(string name)

@@ -106,10 +106,11 @@ namespace UnityEngine
 			return co;
 		}
 
-		internal static void StopRoutinesUnder(GameObject go)
+		// Coroutines end when their object is destroyed or goes inactive.
+		internal static void StopInactiveRoutines()
 		{
 			foreach (var co in routines)
-				if (!co.owner.gameObject.activeInHierarchy) co.done = true;
+				if (!co.owner || !co.owner.gameObject.activeInHierarchy) co.done = true;
 		}
 
 		static bool Ready(Coroutine co)
@@ -176,11 +177,9 @@ namespace UnityEngine
 				inv.owner.Call(inv.method, null, false);
 			}
 
+			StopInactiveRoutines();
 			foreach (var co in routines.ToList())
-			{
-				if (!co.done && (!co.owner || !co.owner.gameObject.activeInHierarchy)) co.done = true;
 				if (!co.done && Ready(co)) Step(co);
-			}
 			routines.RemoveAll(co => co.done);
 
 			foreach (var d in doomed.Where(d => Time.timeAsDouble >= d.at).ToList())

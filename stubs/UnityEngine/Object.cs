@@ -59,7 +59,7 @@ namespace UnityEngine
 		{
 			bool was = activeInHierarchy;
 			active = value;
-			if (was && !activeInHierarchy) Engine.StopRoutinesUnder(this);
+			if (was && !activeInHierarchy) Engine.StopInactiveRoutines();
 		}
 
 		T Attach<T>(T c) where T : Component { c.owner = this; components.Add(c); return c; }
@@ -141,7 +141,7 @@ namespace UnityEngine
 			parentTransform = p;
 			if (p != null) p.children.Add(this); else Engine.AddRoot(gameObject);
 			if (worldPositionStays) position = world;
-			if (wasActive && !gameObject.activeInHierarchy) Engine.StopRoutinesUnder(gameObject);
+			if (wasActive && !gameObject.activeInHierarchy) Engine.StopInactiveRoutines();
 		}
 
 		internal override Component CloneComponent() => throw new InvalidOperationException();
