@@ -396,6 +396,12 @@ public GameObject[] BG;
 		{
 			NFCIcon.SetActive(true);
 		}
+
+		if(PlayerPrefs.GetInt("BarCode"+StaticVariables.CatergorySelect)==1)
+		{
+			ScreenMonitor.SetActive(false);
+			BarCodeMachineIcon.SetActive(true);
+		}
 		
 
 

@@ -306,8 +306,9 @@ public class SplashScript : MonoBehaviour {
 		if (Chartboost.hasRewardedVideo(CBLocation.Default)) 
 		{
 			Chartboost.showRewardedVideo(CBLocation.Default);
-			// The handler is added on each show and never removed, so repeated presses subscribe
-			// it again; CallBackBool limits the payout to one per show.
+			// The handler is subscribed once per instance and removed in OnDestroy; CallBackBool
+			// limits the payout to one per show.
+			Chartboost.didCompleteRewardedVideo -= didCompleteRewardedVideo;
 			Chartboost.didCompleteRewardedVideo += didCompleteRewardedVideo;
 			CallBackBool = true;
 		}else {
@@ -324,7 +325,7 @@ public class SplashScript : MonoBehaviour {
 	
 	void didCompleteRewardedVideo(CBLocation location, int reward) 
 	{
-		// Grants 15 coins only once per started show, even if several subscriptions fire.
+		// Grants 15 coins only once per started show.
 		if (CallBackBool) 
 		{
 			CallBackBool = false;
@@ -333,6 +334,11 @@ public class SplashScript : MonoBehaviour {
 			PlayerPrefs.SetInt ("TotalCoins", tempCoins + 15);
 			Debug.Log ("Completed video with reward:  15 Coins");
 		}
+	}
+
+	void OnDestroy ()
+	{
+		Chartboost.didCompleteRewardedVideo -= didCompleteRewardedVideo;
 	}
 	
 	void HandleShowResult (ShowResult result) {

@@ -14,7 +14,7 @@ public class StoreScript : MonoBehaviour,IinAppPurchaseEvents {
 	}
 	void Update(){
 		if (StaticVariables.clockTime > 0 && StartTime == true) {
-			StaticVariables.clockTime -= 18f / 1000f;
+			StaticVariables.clockTime -= Time.unscaledDeltaTime;
 			float sec = (int)StaticVariables.clockTime % 60;
 			float min = (int)StaticVariables.clockTime / 60;
 			Debug.Log ("Minutes:" + min + " Seconds:" + sec);

@@ -92,8 +92,9 @@ public class calculationScript : MonoBehaviour {
 		// If neither is ready, the tap does nothing.
 		if (Chartboost.hasRewardedVideo (CBLocation.Default)) {
 			Chartboost.showRewardedVideo (CBLocation.Default);
-			// The handler is added on every showing. CallBackBool ensures one reward per request
-			// even if the handler has been added more than once.
+			// The handler is subscribed once per instance and removed in OnDestroy. CallBackBool
+			// ensures one reward per request.
+			Chartboost.didCompleteRewardedVideo -= didCompleteRewardedVideo;
 			Chartboost.didCompleteRewardedVideo += didCompleteRewardedVideo;
 			CallBackBool = true;
 		} else {
@@ -121,6 +122,10 @@ public class calculationScript : MonoBehaviour {
 			Debug.Log ("Completed video with reward: " + " 15 Coins");
 		}
 
+	}
+	void OnDestroy ()
+	{
+		Chartboost.didCompleteRewardedVideo -= didCompleteRewardedVideo;
 	}
 	private void HandleShowResult (ShowResult result)
 	{
@@ -1385,8 +1390,6 @@ public class calculationScript : MonoBehaviour {
 	IEnumerator FailPopupAnimation(GameObject image){
 		yield return new WaitForSeconds (0.4f);
 		TransBG.SetActive (true);
-		// Setting timeScale to 0 stops all scaled time.
-		Time.timeScale = 0f;
 		image.AddComponent<TweenPosition> ();
 		image.GetComponent<TweenPosition> ().from = image.transform.localPosition;
 		image.GetComponent<TweenPosition> ().to = new Vector3 (0f, 20f, 0f);
@@ -1402,6 +1405,8 @@ public class calculationScript : MonoBehaviour {
 		(image.GetComponent ("TweenPosition") as Behaviour).enabled = true;
 		yield return new WaitForSeconds (0.1f);
 		Destroy (image.GetComponent<TweenPosition>());
+		// Setting timeScale to 0 stops all scaled time, so it comes after the last wait.
+		Time.timeScale = 0f;
 	}
 
 	/// <summary>
@@ -2972,7 +2977,7 @@ public class calculationScript : MonoBehaviour {
 	}
 	/// <summary>
 	/// The loading character moves through frames 1 to 16 and back, changing direction at each end.
-	/// The same index also drives loadingChar2.
+	/// loadingChar2 keeps its own frame, from loadingAnim2.
 	/// </summary>
 	private void loadingAnim(){
 		if (PlayForward) {
@@ -2984,7 +2989,7 @@ public class calculationScript : MonoBehaviour {
 
 		}
 		loadingChar.GetComponent<Image>().sprite = Resources.Load<Sprite>("loading/char/char_" + loadingAnimNo);
-		loadingChar2.GetComponent<Image>().sprite = Resources.Load<Sprite>("loading/char2/" + loadingAnimNo);
+		loadingChar2.GetComponent<Image>().sprite = Resources.Load<Sprite>("loading/char2/" + loadingAnimNo2);
 		if (loadingAnimNo == 16) {
 			PlayForward = false;
 

@@ -1,3 +1,6 @@
+using System;
+using System.Collections.Generic;
+using System.Reflection;
 using ChartboostSDK;
 using UnityEngine;
 using UnityEngine.Advertisements;
@@ -69,5 +72,16 @@ public class SplashTests
 		Assert.Equal(30, p.Pref("TotalCoins"));
 		p.Tap("CloseReward");
 		Assert.False(On("RewardPopup"));
+		// A video closed before its end never completes; leaving Splash must not let it pay later.
+		Obj("SplashManager").GetComponent<SplashScript>().WatchNowPress();
+		((List<Action>)typeof(Engine).GetField("nextFrame", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null)).Clear();
+		Chartboost.cacheRewardedVideo(CBLocation.Default);
+		p.ToSelection();
+		p.Tap("BackBtn");
+		p.Wait(3);
+		p.Tap("FreeCoins");
+		p.Tap("WatchNow");
+		p.Wait(0.1f);
+		Assert.Equal(45, p.Pref("TotalCoins"));
 	}
 }

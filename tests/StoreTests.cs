@@ -79,7 +79,9 @@ public class StoreTests
 		Assert.Equal("09:59", Text("TimerObj"));
 		p.Wait(2);
 		Assert.Equal(0, Y("SpecialPopup"), 1);
-		Assert.Equal("09:58", Text("TimerObj"));
+		Assert.Equal("09:57", Text("TimerObj"));
+		p.Wait(58);
+		Assert.Equal("08:59", Text("TimerObj"));
 		p.Tap("CloseButtonSpecial");
 		p.Wait(0.6f);
 		Assert.Equal(-800, Y("SpecialPopup"), 1);

@@ -1,6 +1,6 @@
 // Stand-in for the Unity player loop: the scene list, frames on a fixed simulated step, Start and Update,
-// coroutines, Invoke, end-of-frame Destroy and scene loads. The host (example/) registers the scenes and
-// drives the frames.
+// coroutines, Invoke, end-of-frame Destroy (with OnDestroy) and scene loads. The host (example/)
+// registers the scenes and drives the frames.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -79,7 +79,7 @@ namespace UnityEngine
 			if (o is GameObject go)
 			{
 				foreach (var child in go.transform.children.ToList()) Remove(child.gameObject);
-				foreach (var c in go.components) c.destroyed = true;
+				foreach (var c in go.components) Destroyed(c);
 				go.destroyed = true;
 				if (go.transform.parent != null) go.transform.parent.children.Remove(go.transform);
 				roots.Remove(go);
@@ -87,9 +87,16 @@ namespace UnityEngine
 			}
 			else if (o is Component c && !(c is Transform))
 			{
-				c.destroyed = true;
+				Destroyed(c);
 				c.gameObject.components.Remove(c);
 			}
+		}
+
+		// A destroyed script gets OnDestroy, as in Unity.
+		static void Destroyed(Component c)
+		{
+			(c as MonoBehaviour)?.Call("OnDestroy", null, false);
+			c.destroyed = true;
 		}
 
 		internal static Coroutine StartRoutine(MonoBehaviour owner, IEnumerator routine)
