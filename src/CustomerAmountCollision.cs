@@ -306,7 +306,7 @@ public class CustomerAmountCollision : MonoBehaviour
             // Every denomination is cloned once each time; the clones are not removed here, so
             // they build up across customers unless removed elsewhere.
             popup4.SetActive(true);
-            GameObject D1 = Instantiate(Dollar1) as GameObject;
+            GameObject D1 = Instantiate(Dollar1);
             // The $1 clone goes under the object found as "ReturnRupees", while all the others go
             // under ReturnAmountParent.
             D1.transform.SetParent(GameObject.Find("ReturnRupees").transform, true);
@@ -315,57 +315,57 @@ public class CustomerAmountCollision : MonoBehaviour
             // world scale, which can change the local scale.
             D1.transform.localScale = new Vector3(1f, 1f, 1f);
 
-            GameObject D2 = Instantiate(Dollar2) as GameObject;
+            GameObject D2 = Instantiate(Dollar2);
             D2.transform.SetParent(ReturnAmountParent.transform, true);
             D2.transform.localPosition = new Vector3(-132, 108, 0);
             D2.transform.localScale = new Vector3(1f, 1f, 1f);
 
-            GameObject D5 = Instantiate(Dollar5) as GameObject;
+            GameObject D5 = Instantiate(Dollar5);
             D5.transform.SetParent(ReturnAmountParent.transform, true);
             D5.transform.localPosition = new Vector3(-52, 110, 0);
             D5.transform.localScale = new Vector3(1f, 1f, 1f);
 
-            GameObject D10 = Instantiate(Dollar10) as GameObject;
+            GameObject D10 = Instantiate(Dollar10);
             D10.transform.SetParent(ReturnAmountParent.transform, true);
             D10.transform.localPosition = new Vector3(17.5f, 109.4f, 0);
             D10.transform.localScale = new Vector3(1f, 1f, 1f);
 
-            GameObject D20 = Instantiate(Dollar20) as GameObject;
+            GameObject D20 = Instantiate(Dollar20);
             D20.transform.SetParent(ReturnAmountParent.transform, true);
             D20.transform.localPosition = new Vector3(102.2f, 109.8f, 0);
             D20.transform.localScale = new Vector3(1f, 1f, 1f);
 
-            GameObject D50 = Instantiate(Dollar50) as GameObject;
+            GameObject D50 = Instantiate(Dollar50);
             D50.transform.SetParent(ReturnAmountParent.transform, true);
             D50.transform.localPosition = new Vector3(-214.5f, -25.9f, 0);
             D50.transform.localScale = new Vector3(1f, 1f, 1f);
 
-            GameObject D100 = Instantiate(Dollar100) as GameObject;
+            GameObject D100 = Instantiate(Dollar100);
             D100.transform.SetParent(ReturnAmountParent.transform, true);
             D100.transform.localPosition = new Vector3(96.2f, -20.6f, 0);
             D100.transform.localScale = new Vector3(1f, 1f, 1f);
 
-            GameObject C50 = Instantiate(Cent50) as GameObject;
+            GameObject C50 = Instantiate(Cent50);
             C50.transform.SetParent(ReturnAmountParent.transform, true);
             C50.transform.localPosition = new Vector3(-17, -52.6f, 0);
             C50.transform.localScale = new Vector3(1f, 1f, 1f);
 
-            GameObject C25 = Instantiate(Cent25) as GameObject;
+            GameObject C25 = Instantiate(Cent25);
             C25.transform.SetParent(ReturnAmountParent.transform, true);
             C25.transform.localPosition = new Vector3(-96.6f, -51.6f, 0);
             C25.transform.localScale = new Vector3(1f, 1f, 1f);
 
-            GameObject C10 = Instantiate(Cent10) as GameObject;
+            GameObject C10 = Instantiate(Cent10);
             C10.transform.SetParent(ReturnAmountParent.transform, true);
             C10.transform.localPosition = new Vector3(27.7f, 11.9f, 0);
             C10.transform.localScale = new Vector3(1f, 1f, 1f);
 
-            GameObject C5 = Instantiate(Cent5) as GameObject;
+            GameObject C5 = Instantiate(Cent5);
             C5.transform.SetParent(ReturnAmountParent.transform, true);
             C5.transform.localPosition = new Vector3(-51f, 12f, 0);
             C5.transform.localScale = new Vector3(1f, 1f, 1f);
 
-            GameObject C1 = Instantiate(Cent1) as GameObject;
+            GameObject C1 = Instantiate(Cent1);
             C1.transform.SetParent(ReturnAmountParent.transform, true);
             C1.transform.localPosition = new Vector3(-133f, 12.4f, 0);
             C1.transform.localScale = new Vector3(1f, 1f, 1f);

@@ -57,7 +57,7 @@ public class ReturnAmountCollision : MonoBehaviour
                     // half-second move and most of the scale-down, and a fresh note of the same
                     // value is placed back in its tray slot so the player can use it again.
                     Destroy(collisionObject.gameObject,1f);
-                    GameObject d = Instantiate(Dollar1) as GameObject;
+                    GameObject d = Instantiate(Dollar1);
                     // Unlike the other branches this one looks up the tray parent by name each
                     // time, so it depends on an object named "ReturnRupees" existing in the scene.
                     d.transform.SetParent(GameObject.Find("ReturnRupees").transform, true);
@@ -101,7 +101,7 @@ public class ReturnAmountCollision : MonoBehaviour
                 if (StaticVariables.AmountCalculationForCustomer < StaticVariables.ReturnAmout)
                 {
                     Destroy(collisionObject.gameObject, 1f);
-                    GameObject d = Instantiate(Dollar2) as GameObject;
+                    GameObject d = Instantiate(Dollar2);
                     d.transform.SetParent(ReturnAmountParent.transform, true);
                     d.transform.localPosition = new Vector3(-132f, 108f, 0f);
                     d.transform.localScale = new Vector3(1f, 1f, 1f);
@@ -139,7 +139,7 @@ public class ReturnAmountCollision : MonoBehaviour
                 {
               
                     Destroy(collisionObject.gameObject, 1f);
-                    GameObject d = Instantiate(Dollar5) as GameObject;
+                    GameObject d = Instantiate(Dollar5);
                     d.transform.SetParent(ReturnAmountParent.transform, true);
                     d.transform.localPosition = new Vector3(-52.0f, 110f, 0f);
                     d.transform.localScale = new Vector3(1f, 1f, 1f);
@@ -174,7 +174,7 @@ public class ReturnAmountCollision : MonoBehaviour
                 if (StaticVariables.AmountCalculationForCustomer < StaticVariables.ReturnAmout)
                 {
                     Destroy(collisionObject.gameObject,1f);
-                    GameObject d = Instantiate(Dollar10) as GameObject;
+                    GameObject d = Instantiate(Dollar10);
                     d.transform.SetParent(ReturnAmountParent.transform, true);
                     d.transform.localPosition = new Vector3(17.5f, 109.4f, 0f);
                     d.transform.localScale = new Vector3(1f, 1f, 1f);
@@ -210,7 +210,7 @@ public class ReturnAmountCollision : MonoBehaviour
                 if (StaticVariables.AmountCalculationForCustomer < StaticVariables.ReturnAmout)
                 {
                     Destroy(collisionObject.gameObject, 1f);
-                    GameObject d = Instantiate(Dollar20) as GameObject;
+                    GameObject d = Instantiate(Dollar20);
                     d.transform.SetParent(ReturnAmountParent.transform, true);
                     d.transform.localPosition = new Vector3(102.2f, 109.8f, 0f);
                     d.transform.localScale = new Vector3(1f, 1f, 1f);
@@ -247,7 +247,7 @@ public class ReturnAmountCollision : MonoBehaviour
                 if (StaticVariables.AmountCalculationForCustomer < StaticVariables.ReturnAmout)
                 {
                     Destroy(collisionObject.gameObject, 1f);
-                    GameObject d = Instantiate(Dollar50) as GameObject;
+                    GameObject d = Instantiate(Dollar50);
                     d.transform.SetParent(ReturnAmountParent.transform, true);
                     d.transform.localPosition = new Vector3(-214.5f, -25.9f, 0f);
                     d.transform.localScale = new Vector3(1f, 1f, 1f);
@@ -281,7 +281,7 @@ public class ReturnAmountCollision : MonoBehaviour
                 if (StaticVariables.AmountCalculationForCustomer < StaticVariables.ReturnAmout)
                 {
                     Destroy(collisionObject.gameObject, 1f);
-                    GameObject d = Instantiate(Dollar100) as GameObject;
+                    GameObject d = Instantiate(Dollar100);
                     d.transform.SetParent(ReturnAmountParent.transform, true);
                     d.transform.localPosition = new Vector3(96.2f, -20.6f, 0f);
                     d.transform.localScale = new Vector3(1f, 1f, 1f);
@@ -317,7 +317,7 @@ public class ReturnAmountCollision : MonoBehaviour
                 if (StaticVariables.AmountCalculationForCustomer < StaticVariables.ReturnAmout)
                 {
                     Destroy(collisionObject.gameObject, 1f);
-                    GameObject c = Instantiate(Cent50) as GameObject;
+                    GameObject c = Instantiate(Cent50);
                     c.transform.SetParent(ReturnAmountParent.transform, true);
                     c.transform.localPosition = new Vector3(-17f, -52.6f, 0f);
                     c.transform.localScale = new Vector3(1f, 1f, 1f);
@@ -353,7 +353,7 @@ public class ReturnAmountCollision : MonoBehaviour
                 if (StaticVariables.AmountCalculationForCustomer < StaticVariables.ReturnAmout)
                 {
                     Destroy(collisionObject.gameObject, 1f);
-                    GameObject d = Instantiate(Cent25) as GameObject;
+                    GameObject d = Instantiate(Cent25);
                     d.transform.SetParent(ReturnAmountParent.transform, true);
                     d.transform.localPosition = new Vector3(-96.6f, -51.6f, 0f);
                     d.transform.localScale = new Vector3(1f, 1f, 1f);
@@ -388,7 +388,7 @@ public class ReturnAmountCollision : MonoBehaviour
                 if (StaticVariables.AmountCalculationForCustomer < StaticVariables.ReturnAmout)
                 {
                     Destroy(collisionObject.gameObject, 1f);
-                    GameObject d = Instantiate(Cent10) as GameObject;
+                    GameObject d = Instantiate(Cent10);
                     d.transform.SetParent(ReturnAmountParent.transform, true);
                     d.transform.localPosition = new Vector3(27.7f, 11.9f, 0f);
                     d.transform.localScale = new Vector3(1f, 1f, 1f);
@@ -422,7 +422,7 @@ public class ReturnAmountCollision : MonoBehaviour
                 if (StaticVariables.AmountCalculationForCustomer < StaticVariables.ReturnAmout)
                 {
                     Destroy(collisionObject.gameObject, 1f);
-                    GameObject d = Instantiate(Cent5) as GameObject;
+                    GameObject d = Instantiate(Cent5);
                     d.transform.SetParent(ReturnAmountParent.transform, true);
                     d.transform.localPosition = new Vector3(-51f, 12f, 0f);
                     d.transform.localScale = new Vector3(1f, 1f, 1f);
@@ -455,7 +455,7 @@ public class ReturnAmountCollision : MonoBehaviour
                 if (StaticVariables.AmountCalculationForCustomer < StaticVariables.ReturnAmout)
                 {
                     Destroy(collisionObject.gameObject, 1f);
-                    GameObject d = Instantiate(Cent1) as GameObject;
+                    GameObject d = Instantiate(Cent1);
                     d.transform.SetParent(ReturnAmountParent.transform, true);
                     d.transform.localPosition = new Vector3(-133f, 12.4f, 0f);
                     d.transform.localScale = new Vector3(1f, 1f, 1f);

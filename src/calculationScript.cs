@@ -322,7 +322,7 @@ public class calculationScript : MonoBehaviour {
 		yield return new WaitForSeconds(0.3f);
 		// NewCustomer avoids the previous RandomCustomer, which is shared through StaticVariables.
 		StaticVariables.RandomCustomer = NewCustomer ();
-		NextNEwCustomer = (GameObject)Instantiate (NextCustomer[StaticVariables.RandomCustomer-1]);
+		NextNEwCustomer = Instantiate (NextCustomer[StaticVariables.RandomCustomer-1]);
 		// worldPositionStays is true here, so the scale and position are set explicitly just
 		// after.
 		NextNEwCustomer.transform.SetParent (GameObject.Find ("CustomersList").transform, true);
@@ -342,7 +342,7 @@ public class calculationScript : MonoBehaviour {
 			// The first category-1 item may be any of 1–15, because there is no previous item yet.
 			StaticVariables.RandomItem = UnityEngine.Random.Range (1, 16);
 			print("RandomItem: "+StaticVariables.RandomItem);
-			GameObject NextItem = (GameObject)Instantiate (PurchaseItem [0]);
+			GameObject NextItem = Instantiate (PurchaseItem [0]);
 			NextItem.GetComponent<Image> ().sprite = Resources.Load<Sprite> ("Gameplay/PurchasingItems/Grocery/" + StaticVariables.RandomItem);
 			NextItem.transform.SetParent (GameObject.Find ("Items").transform, false);
 			NextItem.transform.localScale = new Vector3 (1f, 1f, 1f);
@@ -353,7 +353,7 @@ public class calculationScript : MonoBehaviour {
 		} else if (StaticVariables.CatergorySelect == 2) {
 			StaticVariables.RandomItem = NewRandomItem2 ();
 			print ("RandomItem::" + StaticVariables.RandomItem);
-			GameObject NextItem = (GameObject)Instantiate (PurchaseItem [1]);
+			GameObject NextItem = Instantiate (PurchaseItem [1]);
 			NextItem.GetComponent<Image> ().sprite = Resources.Load<Sprite> ("Gameplay/PurchasingItems/Toilatery/" + StaticVariables.RandomItem);
 			NextItem.transform.SetParent (GameObject.Find ("Items").transform, false);
 			NextItem.transform.localScale = new Vector3 (1f, 1f, 1f);
@@ -363,7 +363,7 @@ public class calculationScript : MonoBehaviour {
 
 		} else if (StaticVariables.CatergorySelect == 3) {
 			StaticVariables.RandomItem = NewRandomItem2 ();
-			GameObject NextItem = (GameObject)Instantiate (PurchaseItem [2]);
+			GameObject NextItem = Instantiate (PurchaseItem [2]);
 			NextItem.GetComponent<Image> ().sprite = Resources.Load<Sprite> ("Gameplay/PurchasingItems/Toy/" + StaticVariables.RandomItem);
 			NextItem.transform.SetParent (GameObject.Find ("Items").transform, false);
 			NextItem.transform.localScale = new Vector3 (1f, 1f, 1f);
@@ -550,7 +550,7 @@ public class calculationScript : MonoBehaviour {
 			// DotFactor 10 and a total of 12 + 5/10 = 12.5. A further 0 makes DotFactor 100 and
 			// adds nothing.
 			DotFactor = DotFactor * 10;
-			TotalCount = ((float)input/DotFactor) + TotalCount;
+			TotalCount = (input/DotFactor) + TotalCount;
 			TextObj.GetComponent<Text> ().text = TotalCount.ToString ();
 		}
 		// TotalDigitsInput counts the dot as well as the digits. IsCheckInputAndSetHint uses it as
@@ -1102,18 +1102,18 @@ public class calculationScript : MonoBehaviour {
 			// 10 + 5 + 3 = 18 gives 0.6, which is 2 stars. Below 0.02 no stars are set and
 			// NoOFSTars keeps its previous value.
 			TotalCoinsforCustomers = StaticVariables.CustomersCoinsInLevel [StaticVariables.CurrentLevel - 1] * StaticVariables.TotalCusomtersInLevel [StaticVariables.CurrentLevel - 1];
-			print ("P:" + StaticVariables.CustomerCoins + "TC" + TotalCoinsforCustomers + "Divide" + (float)StaticVariables.CustomerCoins / (float)TotalCoinsforCustomers);
-			if (((float)StaticVariables.CustomerCoins / (float)TotalCoinsforCustomers) >= 0.7f) {
+			print ("P:" + StaticVariables.CustomerCoins + "TC" + TotalCoinsforCustomers + "Divide" + (float)StaticVariables.CustomerCoins / TotalCoinsforCustomers);
+			if (((float)StaticVariables.CustomerCoins / TotalCoinsforCustomers) >= 0.7f) {
 				NoOFSTars = 3;
 				SetStarsValues (3);
 				CoinsGotText.GetComponent<Text> ().text = StaticVariables.CustomerCoins.ToString ();
 				print ("CustomerCoins" + StaticVariables.CustomerCoins);
-			} else if (((float)StaticVariables.CustomerCoins / (float)TotalCoinsforCustomers) >= 0.4f) {
+			} else if (((float)StaticVariables.CustomerCoins / TotalCoinsforCustomers) >= 0.4f) {
 				NoOFSTars = 2;
 				SetStarsValues (2);
 				CoinsGotText.GetComponent<Text> ().text = StaticVariables.CustomerCoins.ToString ();
 				print ("CustomerCoins" + StaticVariables.CustomerCoins);
-			} else if (((float)StaticVariables.CustomerCoins / (float)TotalCoinsforCustomers) >= 0.02f) {
+			} else if (((float)StaticVariables.CustomerCoins / TotalCoinsforCustomers) >= 0.02f) {
 				NoOFSTars = 1;
 				SetStarsValues (1);
 				CoinsGotText.GetComponent<Text> ().text = StaticVariables.CustomerCoins.ToString ();
@@ -1134,7 +1134,7 @@ public class calculationScript : MonoBehaviour {
 			yield return new WaitForSeconds (1f);
 			StaticVariables.RandomCustomer = NewCustomer ();
 
-			NextNEwCustomer = (GameObject)Instantiate (NextCustomer[StaticVariables.RandomCustomer-1]);
+			NextNEwCustomer = Instantiate (NextCustomer[StaticVariables.RandomCustomer-1]);
 			NextNEwCustomer.transform.SetParent (GameObject.Find ("CustomersList").transform, true);
 			NextNEwCustomer.transform.localScale = new Vector3 (1f, 1f, 1f);
 			NextNEwCustomer.GetComponent<Button> ().onClick.AddListener (() => {CustomerTap(NextNEwCustomer.gameObject);}   );
@@ -1152,14 +1152,14 @@ public class calculationScript : MonoBehaviour {
 				// After the first customer, category 1 uses NewRandomItem so that an item does not
 				// come up twice in a row. FirstCustomerIn picks any of 1–15.
 				StaticVariables.RandomItem = NewRandomItem ();
-				GameObject NextItem = (GameObject)Instantiate (PurchaseItem [0]);
+				GameObject NextItem = Instantiate (PurchaseItem [0]);
 				NextItem.GetComponent<Image> ().sprite = Resources.Load<Sprite> ("Gameplay/PurchasingItems/Grocery/" + StaticVariables.RandomItem);
 				NextItem.transform.SetParent (GameObject.Find ("Items").transform, false);
 				NextItem.transform.localScale = new Vector3 (1f, 1f, 1f);
 				NextItem.tag = "Untagged";
 			} else if (StaticVariables.CatergorySelect == 2) {
 				StaticVariables.RandomItem = NewRandomItem2 ();
-				GameObject NextItem = (GameObject)Instantiate 
+				GameObject NextItem = Instantiate 
 				(PurchaseItem [1]);
 				NextItem.GetComponent<Image> ().sprite = Resources.Load<Sprite> ("Gameplay/PurchasingItems/Toilatery/" + StaticVariables.RandomItem);
 				NextItem.transform.SetParent (GameObject.Find ("Items").transform, false);
@@ -1167,7 +1167,7 @@ public class calculationScript : MonoBehaviour {
 				NextItem.tag = "Untagged";
 			} else if (StaticVariables.CatergorySelect == 3) {
 				StaticVariables.RandomItem = NewRandomItem2 ();
-				GameObject NextItem = (GameObject)Instantiate (PurchaseItem [2]);
+				GameObject NextItem = Instantiate (PurchaseItem [2]);
 				NextItem.GetComponent<Image> ().sprite = Resources.Load<Sprite> ("Gameplay/PurchasingItems/Toy/" + StaticVariables.RandomItem);
 				NextItem.transform.SetParent (GameObject.Find ("Items").transform, false);
 				NextItem.transform.localScale = new Vector3 (1f, 1f, 1f);
@@ -2758,7 +2758,7 @@ public class calculationScript : MonoBehaviour {
 			AtmTextOBj.GetComponent<Text> ().text = TotalCount.ToString ();
 		} else {
 			DotFactor = DotFactor * 10;
-			TotalCount = ((float)input/DotFactor) + TotalCount;
+			TotalCount = (input/DotFactor) + TotalCount;
 			print("Total"+TotalCount);
 			AtmTextOBj.GetComponent<Text> ().text = TotalCount.ToString ();
 		}
@@ -2838,7 +2838,7 @@ public class calculationScript : MonoBehaviour {
 		creditCard2.SetActive (false);
 
 		// A fresh card copy is created under BottomLeft each time a card payment finishes.
-		GameObject creditcard3=(GameObject)Instantiate(CreditCard3Pref);
+		GameObject creditcard3=Instantiate(CreditCard3Pref);
 		creditcard3.transform.SetParent (GameObject.Find ("BottomLeft").transform, true);
 		creditcard3.transform.localScale=new Vector3(0.3f,0.3f,1f);
 		creditcard3.transform.localPosition = new Vector2 (173f,-161);
