@@ -777,8 +777,7 @@ public class SelectionScript : MonoBehaviour
             if (stars < StarsValue)
             {
                 NotEnoughtStarsPopup.SetActive(true);
-                int i = StarsValue - stars;
-                StarsText.GetComponent<Text>().text = i.ToString();
+                StarsText.GetComponent<Text>().text = (StarsValue - stars).ToString();
             }
             else
             {
@@ -801,8 +800,7 @@ public class SelectionScript : MonoBehaviour
             if (stars < StarsValue)
             {
                 NotEnoughtStarsPopup.SetActive(true);
-                int i = StarsValue - stars;
-                StarsText.GetComponent<Text>().text = i.ToString();
+                StarsText.GetComponent<Text>().text = (StarsValue - stars).ToString();
             }
             else
             {
@@ -823,8 +821,7 @@ public class SelectionScript : MonoBehaviour
             if (stars < StarsValue)
             {
                 NotEnoughtStarsPopup.SetActive(true);
-                int i = StarsValue - stars;
-                StarsText.GetComponent<Text>().text = i.ToString();
+                StarsText.GetComponent<Text>().text = (StarsValue - stars).ToString();
             }
             else
             {

@@ -329,9 +329,7 @@ public class SplashScript : MonoBehaviour {
 		if (CallBackBool) 
 		{
 			CallBackBool = false;
-			int tempCoins;
-			tempCoins = PlayerPrefs.GetInt ("TotalCoins");
-			PlayerPrefs.SetInt ("TotalCoins", tempCoins + 15);
+			PlayerPrefs.SetInt ("TotalCoins", PlayerPrefs.GetInt ("TotalCoins") + 15);
 			Debug.Log ("Completed video with reward:  15 Coins");
 		}
 	}
@@ -347,9 +345,7 @@ public class SplashScript : MonoBehaviour {
 		// Only a finished video pays the 15 coins; skipped or failed views give nothing.
 		case ShowResult.Finished:
 			Debug.Log ("Video completed. User rewarded credits.");
-			int tempCoins;
-			tempCoins = PlayerPrefs.GetInt ("TotalCoins");
-			PlayerPrefs.SetInt ("TotalCoins", tempCoins + 15);
+			PlayerPrefs.SetInt ("TotalCoins", PlayerPrefs.GetInt ("TotalCoins") + 15);
 			break;
 		case ShowResult.Skipped:
 			Debug.LogWarning ("Video was skipped.");

@@ -116,8 +116,7 @@ public class calculationScript : MonoBehaviour {
 		if (CallBackBool) {
 			CallBackBool = false;
 
-			int score = PlayerPrefs.GetInt ("TotalCoins");
-			PlayerPrefs.SetInt ("TotalCoins", (score + 15));
+			PlayerPrefs.SetInt ("TotalCoins", (PlayerPrefs.GetInt ("TotalCoins") + 15));
 			TotalCoins.GetComponent<Text> ().text = PlayerPrefs.GetInt ("TotalCoins").ToString ();
 			Debug.Log ("Completed video with reward: " + " 15 Coins");
 		}
@@ -134,8 +133,7 @@ public class calculationScript : MonoBehaviour {
 		case ShowResult.Finished:
 
 			Debug.Log ("Video completed. User rewarded credits.");
-			int score = PlayerPrefs.GetInt ("TotalCoins");
-			PlayerPrefs.SetInt ("TotalCoins", (score + 15));
+			PlayerPrefs.SetInt ("TotalCoins", (PlayerPrefs.GetInt ("TotalCoins") + 15));
 			TotalCoins.GetComponent<Text> ().text = PlayerPrefs.GetInt ("TotalCoins").ToString ();
 
 
@@ -542,8 +540,7 @@ public class calculationScript : MonoBehaviour {
 		// Digits before the dot shift the running value one place left. For example, 1 then 2
 		// gives 10 × 1 + 2 = 12.
 		if (!DotUse) {
-			int ten = 10;
-			TotalCount = ten * TotalCount + input;
+			TotalCount = 10 * TotalCount + input;
 			TextObj.GetComponent<Text> ().text = TotalCount.ToString ();
 		} else {
 			// After the dot, each new digit goes one decimal place lower. Typing 12, dot, 5 gives
@@ -2752,8 +2749,7 @@ public class calculationScript : MonoBehaviour {
 			TapSound.GetComponent<AudioSource> ().Play ();
 		}
 		if (!DotUse) {
-			int ten = 10;
-			TotalCount = ten * TotalCount + input;
+			TotalCount = 10 * TotalCount + input;
 			print("Total"+TotalCount);
 			AtmTextOBj.GetComponent<Text> ().text = TotalCount.ToString ();
 		} else {
