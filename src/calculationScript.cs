@@ -743,7 +743,7 @@ public class calculationScript : MonoBehaviour {
 
 		iTween.ScaleTo(CashBox.gameObject,iTween.Hash("time",0.5f,"scale",Vector3.one));
 		// The notes in the chosen wallet group are untagged so they can be dragged into the cash
-		// box. The dollarsIndex chosen here must match the CustomerHaveAmountString used in
+		// box. The dollarsIndex chosen here must match the dollarsIndex used in
 		// CustomerTap.
 		for (int i = 0; i < walletHaveDollars [dollarsIndex].transform.childCount; i++) {
 			walletHaveDollars [dollarsIndex].transform.GetChild (i).transform.gameObject.tag = "Untagged";
@@ -2105,85 +2105,85 @@ public class calculationScript : MonoBehaviour {
 			if (StaticVariables.CatergorySelect == 1) {
 				if (PlayerPrefs.GetInt ("BarCode1") == 0) {
 					wallet.SetActive (true);
-					int CustomerHaveAmountString = 0;
+					int dollarsIndex = 0;
 					// The same banding as TotalButton picks the note the customer pays with.
-					// CustomerHave is the note value, CustomerHaveAmountString indexes AmountPopup
+					// CustomerHave is the note value, dollarsIndex indexes AmountPopup
 					// and walletHaveDollars, and CustomerHaveRupees is read in NewCustomerCome to
 					// hide the matching popup. All three must stay in step.
 					if (LastCount <= 5) {
 						CustomerHave = 5;
-						CustomerHaveAmountString = 0;
-						StartCoroutine ("AmountpopShow", CustomerHaveAmountString);
+						dollarsIndex = 0;
+						StartCoroutine ("AmountpopShow", dollarsIndex);
 						StaticVariables.CustomerHaveRupees = 5;
 					} else if (LastCount <= 10) {
 						CustomerHave = 10;
-						CustomerHaveAmountString = 1;
-						StartCoroutine ("AmountpopShow", CustomerHaveAmountString);
+						dollarsIndex = 1;
+						StartCoroutine ("AmountpopShow", dollarsIndex);
 						StaticVariables.CustomerHaveRupees = 10;
 					} else if (LastCount <= 15) {
 						CustomerHave = 15;
-						CustomerHaveAmountString = 2;
-						StartCoroutine ("AmountpopShow", CustomerHaveAmountString);
+						dollarsIndex = 2;
+						StartCoroutine ("AmountpopShow", dollarsIndex);
 						StaticVariables.CustomerHaveRupees = 15;
 					} else if (LastCount <= 20) {
 						CustomerHave = 20;
-						CustomerHaveAmountString = 3;
-						StartCoroutine ("AmountpopShow", CustomerHaveAmountString);
+						dollarsIndex = 3;
+						StartCoroutine ("AmountpopShow", dollarsIndex);
 						StaticVariables.CustomerHaveRupees = 20;
 					} else if (LastCount <= 25) {
 						CustomerHave = 25;
-						CustomerHaveAmountString = 4;
-						StartCoroutine ("AmountpopShow", CustomerHaveAmountString);
+						dollarsIndex = 4;
+						StartCoroutine ("AmountpopShow", dollarsIndex);
 						StaticVariables.CustomerHaveRupees = 25;
 					} else if (LastCount <= 30) {
 						CustomerHave = 30;
-						CustomerHaveAmountString = 5;
-						StartCoroutine ("AmountpopShow", CustomerHaveAmountString);
+						dollarsIndex = 5;
+						StartCoroutine ("AmountpopShow", dollarsIndex);
 						StaticVariables.CustomerHaveRupees = 30;
 					} else if (LastCount <= 35) {
 						CustomerHave = 35;
-						CustomerHaveAmountString = 6;
-						StartCoroutine ("AmountpopShow", CustomerHaveAmountString);
+						dollarsIndex = 6;
+						StartCoroutine ("AmountpopShow", dollarsIndex);
 						StaticVariables.CustomerHaveRupees = 35;
 					} else if (LastCount <= 40) {
 						CustomerHave = 40;
-						CustomerHaveAmountString = 7;
-						StartCoroutine ("AmountpopShow", CustomerHaveAmountString);
+						dollarsIndex = 7;
+						StartCoroutine ("AmountpopShow", dollarsIndex);
 						StaticVariables.CustomerHaveRupees = 40;
 					} else if (LastCount <= 45) {
 						CustomerHave = 45;
-						CustomerHaveAmountString = 8;
-						StartCoroutine ("AmountpopShow", CustomerHaveAmountString);
+						dollarsIndex = 8;
+						StartCoroutine ("AmountpopShow", dollarsIndex);
 						StaticVariables.CustomerHaveRupees = 45;
 					} else if (LastCount <= 50) {
 						CustomerHave = 50;
-						CustomerHaveAmountString = 9;
-						StartCoroutine ("AmountpopShow", CustomerHaveAmountString);
+						dollarsIndex = 9;
+						StartCoroutine ("AmountpopShow", dollarsIndex);
 						StaticVariables.CustomerHaveRupees = 50;
 					} else if (LastCount <= 60) {
 						CustomerHave = 60;
-						CustomerHaveAmountString = 10;
-						StartCoroutine ("AmountpopShow", CustomerHaveAmountString);
+						dollarsIndex = 10;
+						StartCoroutine ("AmountpopShow", dollarsIndex);
 						StaticVariables.CustomerHaveRupees = 60;
 					} else if (LastCount <= 70) {
 						CustomerHave = 70;
-						CustomerHaveAmountString = 11;
-						StartCoroutine ("AmountpopShow", CustomerHaveAmountString);
+						dollarsIndex = 11;
+						StartCoroutine ("AmountpopShow", dollarsIndex);
 						StaticVariables.CustomerHaveRupees = 70;
 					} else if (LastCount <= 80) {
 						CustomerHave = 80;
-						CustomerHaveAmountString = 12;
-						StartCoroutine ("AmountpopShow", CustomerHaveAmountString);
+						dollarsIndex = 12;
+						StartCoroutine ("AmountpopShow", dollarsIndex);
 						StaticVariables.CustomerHaveRupees = 80;
 					} else if (LastCount <= 90) {
 						CustomerHave = 90;
-						CustomerHaveAmountString = 13;
-						StartCoroutine ("AmountpopShow", CustomerHaveAmountString);
+						dollarsIndex = 13;
+						StartCoroutine ("AmountpopShow", dollarsIndex);
 						StaticVariables.CustomerHaveRupees = 90;
 					} else if (LastCount <= 100) {
 						CustomerHave = 100;
-						CustomerHaveAmountString = 14;
-						StartCoroutine ("AmountpopShow", CustomerHaveAmountString);
+						dollarsIndex = 14;
+						StartCoroutine ("AmountpopShow", dollarsIndex);
 						StaticVariables.CustomerHaveRupees = 100;
 					}
 					// Change due is the note minus the bill. For example, a bill of 7 is paid with
@@ -2192,89 +2192,89 @@ public class calculationScript : MonoBehaviour {
 					StaticVariables.ReturnAmout = ReturnAmount;
 					iTween.ScaleTo (wallet.gameObject, iTween.Hash ("time", 0.5f, "scale", Vector3.one));
 					iTween.MoveTo (wallet.gameObject, iTween.Hash ("delay", 0.1f, "position", new Vector3 (170, 120, 0), "time", .5f, "easeType", iTween.EaseType.linear, "islocal", true));
-					StartCoroutine ("DollarAnim", walletHaveDollars [CustomerHaveAmountString].transform.gameObject);
+					StartCoroutine ("DollarAnim", walletHaveDollars [dollarsIndex].transform.gameObject);
 					// On the calculator path, the keypad is re-enabled two seconds later so the
 					// tendered amount can be typed.
 					StartCoroutine ("hintAndCalButtonEnable");
 				} else if (PlayerPrefs.GetInt ("BarCode1") == 1) {
 					wallet.SetActive (true);
-					int CustomerHaveAmountString = 0;
+					int dollarsIndex = 0;
 					// With the barcode machine the bill is in StaticVariables.TotalPrice rather
 					// than LastCount, and change comes from that total.
 					if (StaticVariables.TotalPrice <= 5) {
 						CustomerHave = 5;
-						CustomerHaveAmountString = 0;
-						StartCoroutine ("AmountpopShow", CustomerHaveAmountString);
+						dollarsIndex = 0;
+						StartCoroutine ("AmountpopShow", dollarsIndex);
 						StaticVariables.CustomerHaveRupees = 5;
 					} else if (StaticVariables.TotalPrice <= 10) {
 						CustomerHave = 10;
-						CustomerHaveAmountString = 1;
-						StartCoroutine ("AmountpopShow", CustomerHaveAmountString);
+						dollarsIndex = 1;
+						StartCoroutine ("AmountpopShow", dollarsIndex);
 						StaticVariables.CustomerHaveRupees = 10;
 					} else if (StaticVariables.TotalPrice <= 15) {
 						CustomerHave = 15;
-						CustomerHaveAmountString = 2;
-						StartCoroutine ("AmountpopShow", CustomerHaveAmountString);
+						dollarsIndex = 2;
+						StartCoroutine ("AmountpopShow", dollarsIndex);
 						StaticVariables.CustomerHaveRupees = 15;
 					} else if (StaticVariables.TotalPrice <= 20) {
 						CustomerHave = 20;
-						CustomerHaveAmountString = 3;
-						StartCoroutine ("AmountpopShow", CustomerHaveAmountString);
+						dollarsIndex = 3;
+						StartCoroutine ("AmountpopShow", dollarsIndex);
 						StaticVariables.CustomerHaveRupees = 20;
 					} else if (StaticVariables.TotalPrice <= 25) {
 						CustomerHave = 25;
-						CustomerHaveAmountString = 4;
-						StartCoroutine ("AmountpopShow", CustomerHaveAmountString);
+						dollarsIndex = 4;
+						StartCoroutine ("AmountpopShow", dollarsIndex);
 						StaticVariables.CustomerHaveRupees = 25;
 					} else if (StaticVariables.TotalPrice <= 30) {
 						CustomerHave = 30;
-						CustomerHaveAmountString = 5;
-						StartCoroutine ("AmountpopShow", CustomerHaveAmountString);
+						dollarsIndex = 5;
+						StartCoroutine ("AmountpopShow", dollarsIndex);
 						StaticVariables.CustomerHaveRupees = 30;
 					} else if (StaticVariables.TotalPrice <= 35) {
 						CustomerHave = 35;
-						CustomerHaveAmountString = 6;
-						StartCoroutine ("AmountpopShow", CustomerHaveAmountString);
+						dollarsIndex = 6;
+						StartCoroutine ("AmountpopShow", dollarsIndex);
 						StaticVariables.CustomerHaveRupees = 35;
 					} else if (StaticVariables.TotalPrice <= 40) {
 						CustomerHave = 40;
-						CustomerHaveAmountString = 7;
-						StartCoroutine ("AmountpopShow", CustomerHaveAmountString);
+						dollarsIndex = 7;
+						StartCoroutine ("AmountpopShow", dollarsIndex);
 						StaticVariables.CustomerHaveRupees = 40;
 					} else if (StaticVariables.TotalPrice <= 45) {
 						CustomerHave = 45;
-						CustomerHaveAmountString = 8;
-						StartCoroutine ("AmountpopShow", CustomerHaveAmountString);
+						dollarsIndex = 8;
+						StartCoroutine ("AmountpopShow", dollarsIndex);
 						StaticVariables.CustomerHaveRupees = 45;
 					} else if (StaticVariables.TotalPrice <= 50) {
 						CustomerHave = 50;
-						CustomerHaveAmountString = 9;
-						StartCoroutine ("AmountpopShow", CustomerHaveAmountString);
+						dollarsIndex = 9;
+						StartCoroutine ("AmountpopShow", dollarsIndex);
 						StaticVariables.CustomerHaveRupees = 50;
 					} else if (StaticVariables.TotalPrice <= 60) {
 						CustomerHave = 60;
-						CustomerHaveAmountString = 10;
-						StartCoroutine ("AmountpopShow", CustomerHaveAmountString);
+						dollarsIndex = 10;
+						StartCoroutine ("AmountpopShow", dollarsIndex);
 						StaticVariables.CustomerHaveRupees = 60;
 					} else if (StaticVariables.TotalPrice <= 70) {
 						CustomerHave = 70;
-						CustomerHaveAmountString = 11;
-						StartCoroutine ("AmountpopShow", CustomerHaveAmountString);
+						dollarsIndex = 11;
+						StartCoroutine ("AmountpopShow", dollarsIndex);
 						StaticVariables.CustomerHaveRupees = 70;
 					} else if (StaticVariables.TotalPrice <= 80) {
 						CustomerHave = 80;
-						CustomerHaveAmountString = 12;
-						StartCoroutine ("AmountpopShow", CustomerHaveAmountString);
+						dollarsIndex = 12;
+						StartCoroutine ("AmountpopShow", dollarsIndex);
 						StaticVariables.CustomerHaveRupees = 80;
 					} else if (StaticVariables.TotalPrice <= 90) {
 						CustomerHave = 90;
-						CustomerHaveAmountString = 13;
-						StartCoroutine ("AmountpopShow", CustomerHaveAmountString);
+						dollarsIndex = 13;
+						StartCoroutine ("AmountpopShow", dollarsIndex);
 						StaticVariables.CustomerHaveRupees = 90;
 					} else if (StaticVariables.TotalPrice <= 100) {
 						CustomerHave = 100;
-						CustomerHaveAmountString = 14;
-						StartCoroutine ("AmountpopShow", CustomerHaveAmountString);
+						dollarsIndex = 14;
+						StartCoroutine ("AmountpopShow", dollarsIndex);
 						StaticVariables.CustomerHaveRupees = 100;
 					}
 
@@ -2284,181 +2284,181 @@ public class calculationScript : MonoBehaviour {
 
 					iTween.ScaleTo (wallet.gameObject, iTween.Hash ("time", 0.5f, "scale", Vector3.one));
 					iTween.MoveTo (wallet.gameObject, iTween.Hash ("delay", 0.1f, "position", new Vector3 (170, 120, 0), "time", .5f, "easeType", iTween.EaseType.linear, "islocal", true));
-					StartCoroutine ("DollarAnim", walletHaveDollars [CustomerHaveAmountString].transform.gameObject);
+					StartCoroutine ("DollarAnim", walletHaveDollars [dollarsIndex].transform.gameObject);
 
 					// The barcode path skips typing the tendered amount. It goes straight to
 					// collecting cash, so the notes are untagged here rather than in TotalButton.
 					CashCollectHint2.SetActive (true);
 
 					iTween.ScaleTo(CashBox.gameObject,iTween.Hash("time",0.5f,"scale",Vector3.one));
-				for (int i = 0; i < walletHaveDollars [CustomerHaveAmountString].transform.childCount; i++) {
-						walletHaveDollars [CustomerHaveAmountString].transform.GetChild (i).transform.gameObject.tag = "Untagged";
+				for (int i = 0; i < walletHaveDollars [dollarsIndex].transform.childCount; i++) {
+						walletHaveDollars [dollarsIndex].transform.GetChild (i).transform.gameObject.tag = "Untagged";
 					}
 
 				}
 			} else if (StaticVariables.CatergorySelect == 2) {
 				if (PlayerPrefs.GetInt ("BarCode2") == 0) {
 					wallet.SetActive (true);
-					int CustomerHaveAmountString = 0;
+					int dollarsIndex = 0;
 					if (LastCount <= 5) {
 						CustomerHave = 5;
-						CustomerHaveAmountString = 0;
-						StartCoroutine ("AmountpopShow", CustomerHaveAmountString);
+						dollarsIndex = 0;
+						StartCoroutine ("AmountpopShow", dollarsIndex);
 						StaticVariables.CustomerHaveRupees = 5;
 					} else if (LastCount <= 10) {
 						CustomerHave = 10;
-						CustomerHaveAmountString = 1;
-						StartCoroutine ("AmountpopShow", CustomerHaveAmountString);
+						dollarsIndex = 1;
+						StartCoroutine ("AmountpopShow", dollarsIndex);
 						StaticVariables.CustomerHaveRupees = 10;
 					} else if (LastCount <= 15) {
 						CustomerHave = 15;
-						CustomerHaveAmountString = 2;
-						StartCoroutine ("AmountpopShow", CustomerHaveAmountString);
+						dollarsIndex = 2;
+						StartCoroutine ("AmountpopShow", dollarsIndex);
 						StaticVariables.CustomerHaveRupees = 15;
 					} else if (LastCount <= 20) {
 						CustomerHave = 20;
-						CustomerHaveAmountString = 3;
-						StartCoroutine ("AmountpopShow", CustomerHaveAmountString);
+						dollarsIndex = 3;
+						StartCoroutine ("AmountpopShow", dollarsIndex);
 						StaticVariables.CustomerHaveRupees = 20;
 					} else if (LastCount <= 25) {
 						CustomerHave = 25;
-						CustomerHaveAmountString = 4;
-						StartCoroutine ("AmountpopShow", CustomerHaveAmountString);
+						dollarsIndex = 4;
+						StartCoroutine ("AmountpopShow", dollarsIndex);
 						StaticVariables.CustomerHaveRupees = 25;
 					} else if (LastCount <= 30) {
 						CustomerHave = 30;
-						CustomerHaveAmountString = 5;
-						StartCoroutine ("AmountpopShow", CustomerHaveAmountString);
+						dollarsIndex = 5;
+						StartCoroutine ("AmountpopShow", dollarsIndex);
 						StaticVariables.CustomerHaveRupees = 30;
 					} else if (LastCount <= 35) {
 						CustomerHave = 35;
-						CustomerHaveAmountString = 6;
-						StartCoroutine ("AmountpopShow", CustomerHaveAmountString);
+						dollarsIndex = 6;
+						StartCoroutine ("AmountpopShow", dollarsIndex);
 						StaticVariables.CustomerHaveRupees = 35;
 					} else if (LastCount <= 40) {
 						CustomerHave = 40;
-						CustomerHaveAmountString = 7;
-						StartCoroutine ("AmountpopShow", CustomerHaveAmountString);
+						dollarsIndex = 7;
+						StartCoroutine ("AmountpopShow", dollarsIndex);
 						StaticVariables.CustomerHaveRupees = 40;
 					} else if (LastCount <= 45) {
 						CustomerHave = 45;
-						CustomerHaveAmountString = 8;
-						StartCoroutine ("AmountpopShow", CustomerHaveAmountString);
+						dollarsIndex = 8;
+						StartCoroutine ("AmountpopShow", dollarsIndex);
 						StaticVariables.CustomerHaveRupees = 45;
 					} else if (LastCount <= 50) {
 						CustomerHave = 50;
-						CustomerHaveAmountString = 9;
-						StartCoroutine ("AmountpopShow", CustomerHaveAmountString);
+						dollarsIndex = 9;
+						StartCoroutine ("AmountpopShow", dollarsIndex);
 						StaticVariables.CustomerHaveRupees = 50;
 					} else if (LastCount <= 60) {
 						CustomerHave = 60;
-						CustomerHaveAmountString = 10;
-						StartCoroutine ("AmountpopShow", CustomerHaveAmountString);
+						dollarsIndex = 10;
+						StartCoroutine ("AmountpopShow", dollarsIndex);
 						StaticVariables.CustomerHaveRupees = 60;
 					} else if (LastCount <= 70) {
 						CustomerHave = 70;
-						CustomerHaveAmountString = 11;
-						StartCoroutine ("AmountpopShow", CustomerHaveAmountString);
+						dollarsIndex = 11;
+						StartCoroutine ("AmountpopShow", dollarsIndex);
 						StaticVariables.CustomerHaveRupees = 70;
 					} else if (LastCount <= 80) {
 						CustomerHave = 80;
-						CustomerHaveAmountString = 12;
-						StartCoroutine ("AmountpopShow", CustomerHaveAmountString);
+						dollarsIndex = 12;
+						StartCoroutine ("AmountpopShow", dollarsIndex);
 						StaticVariables.CustomerHaveRupees = 80;
 					} else if (LastCount <= 90) {
 						CustomerHave = 90;
-						CustomerHaveAmountString = 13;
-						StartCoroutine ("AmountpopShow", CustomerHaveAmountString);
+						dollarsIndex = 13;
+						StartCoroutine ("AmountpopShow", dollarsIndex);
 						StaticVariables.CustomerHaveRupees = 90;
 					} else if (LastCount <= 100) {
 						CustomerHave = 100;
-						CustomerHaveAmountString = 14;
-						StartCoroutine ("AmountpopShow", CustomerHaveAmountString);
+						dollarsIndex = 14;
+						StartCoroutine ("AmountpopShow", dollarsIndex);
 						StaticVariables.CustomerHaveRupees = 100;
 					}
 					ReturnAmount = CustomerHave - LastCount;
 					StaticVariables.ReturnAmout = ReturnAmount;
 					iTween.ScaleTo (wallet.gameObject, iTween.Hash ("time", 0.5f, "scale", Vector3.one));
 					iTween.MoveTo (wallet.gameObject, iTween.Hash ("delay", 0.1f, "position", new Vector3 (170, 120, 0), "time", .5f, "easeType", iTween.EaseType.linear, "islocal", true));
-					StartCoroutine ("DollarAnim", walletHaveDollars [CustomerHaveAmountString].transform.gameObject);
+					StartCoroutine ("DollarAnim", walletHaveDollars [dollarsIndex].transform.gameObject);
 					StartCoroutine ("hintAndCalButtonEnable");
 				} else if (PlayerPrefs.GetInt ("BarCode2") == 1) {
 					wallet.SetActive (true);
-					int CustomerHaveAmountString = 0;
+					int dollarsIndex = 0;
 					if (StaticVariables.TotalPrice <= 5) {
 						CustomerHave = 5;
-						CustomerHaveAmountString = 0;
-						StartCoroutine ("AmountpopShow", CustomerHaveAmountString);
+						dollarsIndex = 0;
+						StartCoroutine ("AmountpopShow", dollarsIndex);
 						StaticVariables.CustomerHaveRupees = 5;
 					} else if (StaticVariables.TotalPrice <= 10) {
 						CustomerHave = 10;
-						CustomerHaveAmountString = 1;
-						StartCoroutine ("AmountpopShow", CustomerHaveAmountString);
+						dollarsIndex = 1;
+						StartCoroutine ("AmountpopShow", dollarsIndex);
 						StaticVariables.CustomerHaveRupees = 10;
 					} else if (StaticVariables.TotalPrice <= 15) {
 						CustomerHave = 15;
-						CustomerHaveAmountString = 2;
-						StartCoroutine ("AmountpopShow", CustomerHaveAmountString);
+						dollarsIndex = 2;
+						StartCoroutine ("AmountpopShow", dollarsIndex);
 						StaticVariables.CustomerHaveRupees = 15;
 					} else if (StaticVariables.TotalPrice <= 20) {
 						CustomerHave = 20;
-						CustomerHaveAmountString = 3;
-						StartCoroutine ("AmountpopShow", CustomerHaveAmountString);
+						dollarsIndex = 3;
+						StartCoroutine ("AmountpopShow", dollarsIndex);
 						StaticVariables.CustomerHaveRupees = 20;
 					} else if (StaticVariables.TotalPrice <= 25) {
 						CustomerHave = 25;
-						CustomerHaveAmountString = 4;
-						StartCoroutine ("AmountpopShow", CustomerHaveAmountString);
+						dollarsIndex = 4;
+						StartCoroutine ("AmountpopShow", dollarsIndex);
 						StaticVariables.CustomerHaveRupees = 25;
 					} else if (StaticVariables.TotalPrice <= 30) {
 						CustomerHave = 30;
-						CustomerHaveAmountString = 5;
-						StartCoroutine ("AmountpopShow", CustomerHaveAmountString);
+						dollarsIndex = 5;
+						StartCoroutine ("AmountpopShow", dollarsIndex);
 						StaticVariables.CustomerHaveRupees = 30;
 					} else if (StaticVariables.TotalPrice <= 35) {
 						CustomerHave = 35;
-						CustomerHaveAmountString = 6;
-						StartCoroutine ("AmountpopShow", CustomerHaveAmountString);
+						dollarsIndex = 6;
+						StartCoroutine ("AmountpopShow", dollarsIndex);
 						StaticVariables.CustomerHaveRupees = 35;
 					} else if (StaticVariables.TotalPrice <= 40) {
 						CustomerHave = 40;
-						CustomerHaveAmountString = 7;
-						StartCoroutine ("AmountpopShow", CustomerHaveAmountString);
+						dollarsIndex = 7;
+						StartCoroutine ("AmountpopShow", dollarsIndex);
 						StaticVariables.CustomerHaveRupees = 40;
 					} else if (StaticVariables.TotalPrice <= 45) {
 						CustomerHave = 45;
-						CustomerHaveAmountString = 8;
-						StartCoroutine ("AmountpopShow", CustomerHaveAmountString);
+						dollarsIndex = 8;
+						StartCoroutine ("AmountpopShow", dollarsIndex);
 						StaticVariables.CustomerHaveRupees = 45;
 					} else if (StaticVariables.TotalPrice <= 50) {
 						CustomerHave = 50;
-						CustomerHaveAmountString = 9;
-						StartCoroutine ("AmountpopShow", CustomerHaveAmountString);
+						dollarsIndex = 9;
+						StartCoroutine ("AmountpopShow", dollarsIndex);
 						StaticVariables.CustomerHaveRupees = 50;
 					} else if (StaticVariables.TotalPrice <= 60) {
 						CustomerHave = 60;
-						CustomerHaveAmountString = 10;
-						StartCoroutine ("AmountpopShow", CustomerHaveAmountString);
+						dollarsIndex = 10;
+						StartCoroutine ("AmountpopShow", dollarsIndex);
 						StaticVariables.CustomerHaveRupees = 60;
 					} else if (StaticVariables.TotalPrice <= 70) {
 						CustomerHave = 70;
-						CustomerHaveAmountString = 11;
-						StartCoroutine ("AmountpopShow", CustomerHaveAmountString);
+						dollarsIndex = 11;
+						StartCoroutine ("AmountpopShow", dollarsIndex);
 						StaticVariables.CustomerHaveRupees = 70;
 					} else if (StaticVariables.TotalPrice <= 80) {
 						CustomerHave = 80;
-						CustomerHaveAmountString = 12;
-						StartCoroutine ("AmountpopShow", CustomerHaveAmountString);
+						dollarsIndex = 12;
+						StartCoroutine ("AmountpopShow", dollarsIndex);
 						StaticVariables.CustomerHaveRupees = 80;
 					} else if (StaticVariables.TotalPrice <= 90) {
 						CustomerHave = 90;
-						CustomerHaveAmountString = 13;
-						StartCoroutine ("AmountpopShow", CustomerHaveAmountString);
+						dollarsIndex = 13;
+						StartCoroutine ("AmountpopShow", dollarsIndex);
 						StaticVariables.CustomerHaveRupees = 90;
 					} else if (StaticVariables.TotalPrice <= 100) {
 						CustomerHave = 100;
-						CustomerHaveAmountString = 14;
-						StartCoroutine ("AmountpopShow", CustomerHaveAmountString);
+						dollarsIndex = 14;
+						StartCoroutine ("AmountpopShow", dollarsIndex);
 						StaticVariables.CustomerHaveRupees = 100;
 					}
 
@@ -2468,179 +2468,179 @@ public class calculationScript : MonoBehaviour {
 
 					iTween.ScaleTo (wallet.gameObject, iTween.Hash ("time", 0.5f, "scale", Vector3.one));
 					iTween.MoveTo (wallet.gameObject, iTween.Hash ("delay", 0.1f, "position", new Vector3 (170, 120, 0), "time", .5f, "easeType", iTween.EaseType.linear, "islocal", true));
-					StartCoroutine ("DollarAnim", walletHaveDollars [CustomerHaveAmountString].transform.gameObject);
+					StartCoroutine ("DollarAnim", walletHaveDollars [dollarsIndex].transform.gameObject);
 				
 					CashCollectHint2.SetActive (true);
 
 					iTween.ScaleTo(CashBox.gameObject,iTween.Hash("time",0.5f,"scale",Vector3.one));
-					for (int i = 0; i < walletHaveDollars [CustomerHaveAmountString].transform.childCount; i++) {
-						walletHaveDollars [CustomerHaveAmountString].transform.GetChild (i).transform.gameObject.tag = "Untagged";
+					for (int i = 0; i < walletHaveDollars [dollarsIndex].transform.childCount; i++) {
+						walletHaveDollars [dollarsIndex].transform.GetChild (i).transform.gameObject.tag = "Untagged";
 					}
 
 				}
 			} else if (StaticVariables.CatergorySelect == 3) {
 				if (PlayerPrefs.GetInt ("BarCode3") == 0) {
 					wallet.SetActive (true);
-					int CustomerHaveAmountString = 0;
+					int dollarsIndex = 0;
 					if (LastCount <= 5) {
 						CustomerHave = 5;
-						CustomerHaveAmountString = 0;
-						StartCoroutine ("AmountpopShow", CustomerHaveAmountString);
+						dollarsIndex = 0;
+						StartCoroutine ("AmountpopShow", dollarsIndex);
 						StaticVariables.CustomerHaveRupees = 5;
 					} else if (LastCount <= 10) {
 						CustomerHave = 10;
-						CustomerHaveAmountString = 1;
-						StartCoroutine ("AmountpopShow", CustomerHaveAmountString);
+						dollarsIndex = 1;
+						StartCoroutine ("AmountpopShow", dollarsIndex);
 						StaticVariables.CustomerHaveRupees = 10;
 					} else if (LastCount <= 15) {
 						CustomerHave = 15;
-						CustomerHaveAmountString = 2;
-						StartCoroutine ("AmountpopShow", CustomerHaveAmountString);
+						dollarsIndex = 2;
+						StartCoroutine ("AmountpopShow", dollarsIndex);
 						StaticVariables.CustomerHaveRupees = 15;
 					} else if (LastCount <= 20) {
 						CustomerHave = 20;
-						CustomerHaveAmountString = 3;
-						StartCoroutine ("AmountpopShow", CustomerHaveAmountString);
+						dollarsIndex = 3;
+						StartCoroutine ("AmountpopShow", dollarsIndex);
 						StaticVariables.CustomerHaveRupees = 20;
 					} else if (LastCount <= 25) {
 						CustomerHave = 25;
-						CustomerHaveAmountString = 4;
-						StartCoroutine ("AmountpopShow", CustomerHaveAmountString);
+						dollarsIndex = 4;
+						StartCoroutine ("AmountpopShow", dollarsIndex);
 						StaticVariables.CustomerHaveRupees = 25;
 					} else if (LastCount <= 30) {
 						CustomerHave = 30;
-						CustomerHaveAmountString = 5;
-						StartCoroutine ("AmountpopShow", CustomerHaveAmountString);
+						dollarsIndex = 5;
+						StartCoroutine ("AmountpopShow", dollarsIndex);
 						StaticVariables.CustomerHaveRupees = 30;
 					} else if (LastCount <= 35) {
 						CustomerHave = 35;
-						CustomerHaveAmountString = 6;
-						StartCoroutine ("AmountpopShow", CustomerHaveAmountString);
+						dollarsIndex = 6;
+						StartCoroutine ("AmountpopShow", dollarsIndex);
 						StaticVariables.CustomerHaveRupees = 35;
 					} else if (LastCount <= 40) {
 						CustomerHave = 40;
-						CustomerHaveAmountString = 7;
-						StartCoroutine ("AmountpopShow", CustomerHaveAmountString);
+						dollarsIndex = 7;
+						StartCoroutine ("AmountpopShow", dollarsIndex);
 						StaticVariables.CustomerHaveRupees = 40;
 					} else if (LastCount <= 45) {
 						CustomerHave = 45;
-						CustomerHaveAmountString = 8;
-						StartCoroutine ("AmountpopShow", CustomerHaveAmountString);
+						dollarsIndex = 8;
+						StartCoroutine ("AmountpopShow", dollarsIndex);
 						StaticVariables.CustomerHaveRupees = 45;
 					} else if (LastCount <= 50) {
 						CustomerHave = 50;
-						CustomerHaveAmountString = 9;
-						StartCoroutine ("AmountpopShow", CustomerHaveAmountString);
+						dollarsIndex = 9;
+						StartCoroutine ("AmountpopShow", dollarsIndex);
 						StaticVariables.CustomerHaveRupees = 50;
 					} else if (LastCount <= 60) {
 						CustomerHave = 60;
-						CustomerHaveAmountString = 10;
-						StartCoroutine ("AmountpopShow", CustomerHaveAmountString);
+						dollarsIndex = 10;
+						StartCoroutine ("AmountpopShow", dollarsIndex);
 						StaticVariables.CustomerHaveRupees = 60;
 					} else if (LastCount <= 70) {
 						CustomerHave = 70;
-						CustomerHaveAmountString = 11;
-						StartCoroutine ("AmountpopShow", CustomerHaveAmountString);
+						dollarsIndex = 11;
+						StartCoroutine ("AmountpopShow", dollarsIndex);
 						StaticVariables.CustomerHaveRupees = 70;
 					} else if (LastCount <= 80) {
 						CustomerHave = 80;
-						CustomerHaveAmountString = 12;
-						StartCoroutine ("AmountpopShow", CustomerHaveAmountString);
+						dollarsIndex = 12;
+						StartCoroutine ("AmountpopShow", dollarsIndex);
 						StaticVariables.CustomerHaveRupees = 80;
 					} else if (LastCount <= 90) {
 						CustomerHave = 90;
-						CustomerHaveAmountString = 13;
-						StartCoroutine ("AmountpopShow", CustomerHaveAmountString);
+						dollarsIndex = 13;
+						StartCoroutine ("AmountpopShow", dollarsIndex);
 						StaticVariables.CustomerHaveRupees = 90;
 					} else if (LastCount <= 100) {
 						CustomerHave = 100;
-						CustomerHaveAmountString = 14;
-						StartCoroutine ("AmountpopShow", CustomerHaveAmountString);
+						dollarsIndex = 14;
+						StartCoroutine ("AmountpopShow", dollarsIndex);
 						StaticVariables.CustomerHaveRupees = 100;
 					}
 					ReturnAmount = CustomerHave - LastCount;
 					StaticVariables.ReturnAmout = ReturnAmount;
 					iTween.ScaleTo (wallet.gameObject, iTween.Hash ("time", 0.5f, "scale", Vector3.one));
 					iTween.MoveTo (wallet.gameObject, iTween.Hash ("delay", 0.1f, "position", new Vector3 (170, 120, 0), "time", .5f, "easeType", iTween.EaseType.linear, "islocal", true));
-					StartCoroutine ("DollarAnim", walletHaveDollars [CustomerHaveAmountString].transform.gameObject);
+					StartCoroutine ("DollarAnim", walletHaveDollars [dollarsIndex].transform.gameObject);
 					StartCoroutine ("hintAndCalButtonEnable");
 				} else if (PlayerPrefs.GetInt ("BarCode3") == 1) {
 					wallet.SetActive (true);
-					int CustomerHaveAmountString = 0;
+					int dollarsIndex = 0;
 					if (StaticVariables.TotalPrice <= 5) {
 						CustomerHave = 5;
-						CustomerHaveAmountString = 0;
-						StartCoroutine ("AmountpopShow", CustomerHaveAmountString);
+						dollarsIndex = 0;
+						StartCoroutine ("AmountpopShow", dollarsIndex);
 						StaticVariables.CustomerHaveRupees = 5;
 					} else if (StaticVariables.TotalPrice <= 10) {
 						CustomerHave = 10;
-						CustomerHaveAmountString = 1;
-						StartCoroutine ("AmountpopShow", CustomerHaveAmountString);
+						dollarsIndex = 1;
+						StartCoroutine ("AmountpopShow", dollarsIndex);
 						StaticVariables.CustomerHaveRupees = 10;
 					} else if (StaticVariables.TotalPrice <= 15) {
 						CustomerHave = 15;
-						CustomerHaveAmountString = 2;
-						StartCoroutine ("AmountpopShow", CustomerHaveAmountString);
+						dollarsIndex = 2;
+						StartCoroutine ("AmountpopShow", dollarsIndex);
 						StaticVariables.CustomerHaveRupees = 15;
 					} else if (StaticVariables.TotalPrice <= 20) {
 						CustomerHave = 20;
-						CustomerHaveAmountString = 3;
-						StartCoroutine ("AmountpopShow", CustomerHaveAmountString);
+						dollarsIndex = 3;
+						StartCoroutine ("AmountpopShow", dollarsIndex);
 						StaticVariables.CustomerHaveRupees = 20;
 					} else if (StaticVariables.TotalPrice <= 25) {
 						CustomerHave = 25;
-						CustomerHaveAmountString = 4;
-						StartCoroutine ("AmountpopShow", CustomerHaveAmountString);
+						dollarsIndex = 4;
+						StartCoroutine ("AmountpopShow", dollarsIndex);
 						StaticVariables.CustomerHaveRupees = 25;
 					} else if (StaticVariables.TotalPrice <= 30) {
 						CustomerHave = 30;
-						CustomerHaveAmountString = 5;
-						StartCoroutine ("AmountpopShow", CustomerHaveAmountString);
+						dollarsIndex = 5;
+						StartCoroutine ("AmountpopShow", dollarsIndex);
 						StaticVariables.CustomerHaveRupees = 30;
 					} else if (StaticVariables.TotalPrice <= 35) {
 						CustomerHave = 35;
-						CustomerHaveAmountString = 6;
-						StartCoroutine ("AmountpopShow", CustomerHaveAmountString);
+						dollarsIndex = 6;
+						StartCoroutine ("AmountpopShow", dollarsIndex);
 						StaticVariables.CustomerHaveRupees = 35;
 					} else if (StaticVariables.TotalPrice <= 40) {
 						CustomerHave = 40;
-						CustomerHaveAmountString = 7;
-						StartCoroutine ("AmountpopShow", CustomerHaveAmountString);
+						dollarsIndex = 7;
+						StartCoroutine ("AmountpopShow", dollarsIndex);
 						StaticVariables.CustomerHaveRupees = 40;
 					} else if (StaticVariables.TotalPrice <= 45) {
 						CustomerHave = 45;
-						CustomerHaveAmountString = 8;
-						StartCoroutine ("AmountpopShow", CustomerHaveAmountString);
+						dollarsIndex = 8;
+						StartCoroutine ("AmountpopShow", dollarsIndex);
 						StaticVariables.CustomerHaveRupees = 45;
 					} else if (StaticVariables.TotalPrice <= 50) {
 						CustomerHave = 50;
-						CustomerHaveAmountString = 9;
-						StartCoroutine ("AmountpopShow", CustomerHaveAmountString);
+						dollarsIndex = 9;
+						StartCoroutine ("AmountpopShow", dollarsIndex);
 						StaticVariables.CustomerHaveRupees = 50;
 					} else if (StaticVariables.TotalPrice <= 60) {
 						CustomerHave = 60;
-						CustomerHaveAmountString = 10;
-						StartCoroutine ("AmountpopShow", CustomerHaveAmountString);
+						dollarsIndex = 10;
+						StartCoroutine ("AmountpopShow", dollarsIndex);
 						StaticVariables.CustomerHaveRupees = 60;
 					} else if (StaticVariables.TotalPrice <= 70) {
 						CustomerHave = 70;
-						CustomerHaveAmountString = 11;
-						StartCoroutine ("AmountpopShow", CustomerHaveAmountString);
+						dollarsIndex = 11;
+						StartCoroutine ("AmountpopShow", dollarsIndex);
 						StaticVariables.CustomerHaveRupees = 70;
 					} else if (StaticVariables.TotalPrice <= 80) {
 						CustomerHave = 80;
-						CustomerHaveAmountString = 12;
-						StartCoroutine ("AmountpopShow", CustomerHaveAmountString);
+						dollarsIndex = 12;
+						StartCoroutine ("AmountpopShow", dollarsIndex);
 						StaticVariables.CustomerHaveRupees = 80;
 					} else if (StaticVariables.TotalPrice <= 90) {
 						CustomerHave = 90;
-						CustomerHaveAmountString = 13;
-						StartCoroutine ("AmountpopShow", CustomerHaveAmountString);
+						dollarsIndex = 13;
+						StartCoroutine ("AmountpopShow", dollarsIndex);
 						StaticVariables.CustomerHaveRupees = 90;
 					} else if (StaticVariables.TotalPrice <= 100) {
 						CustomerHave = 100;
-						CustomerHaveAmountString = 14;
-						StartCoroutine ("AmountpopShow", CustomerHaveAmountString);
+						dollarsIndex = 14;
+						StartCoroutine ("AmountpopShow", dollarsIndex);
 						StaticVariables.CustomerHaveRupees = 100;
 					}
 
@@ -2650,12 +2650,12 @@ public class calculationScript : MonoBehaviour {
 
 					iTween.ScaleTo (wallet.gameObject, iTween.Hash ("time", 0.5f, "scale", Vector3.one));
 					iTween.MoveTo (wallet.gameObject, iTween.Hash ("delay", 0.1f, "position", new Vector3 (170, 120, 0), "time", .5f, "easeType", iTween.EaseType.linear, "islocal", true));
-					StartCoroutine ("DollarAnim", walletHaveDollars [CustomerHaveAmountString].transform.gameObject);
+					StartCoroutine ("DollarAnim", walletHaveDollars [dollarsIndex].transform.gameObject);
 
 					CashCollectHint2.SetActive (true);
 				iTween.ScaleTo(CashBox.gameObject,iTween.Hash("time",0.5f,"scale",Vector3.one));
-				for (int i = 0; i < walletHaveDollars [CustomerHaveAmountString].transform.childCount; i++) {
-						walletHaveDollars [CustomerHaveAmountString].transform.GetChild (i).transform.gameObject.tag = "Untagged";
+				for (int i = 0; i < walletHaveDollars [dollarsIndex].transform.childCount; i++) {
+						walletHaveDollars [dollarsIndex].transform.GetChild (i).transform.gameObject.tag = "Untagged";
 					}
 				}
 			}
