@@ -102,7 +102,7 @@ public class CollisionDetection : MonoBehaviour {
 		// off until NextItemInstantiate turns it on for the next item.
 		else if (gameObject.name == "BarCodeScanner" && (collisionObject.name=="PurchaseItem1(Clone)" || collisionObject.name=="PurchaseItem2(Clone)" || collisionObject.name=="PurchaseItem3(Clone)") && iTween.Count(collisionObject.gameObject)<=0)
 		{
-			float[] prices = StaticVariables.CatergorySelect == 1 ? StaticVariables.ItemsPrice1 : StaticVariables.CatergorySelect == 2 ? StaticVariables.ItemsPriceForFood : StaticVariables.ItemsPriceForGrocery;
+			float[] prices = StaticVariables.CatergorySelect == 1 ? StaticVariables.ItemsPrice1 : StaticVariables.CatergorySelect == 2 ? StaticVariables.ItemsPriceCategory2 : StaticVariables.ItemsPriceCategory3;
 			StaticVariables.TotalPrice += prices [StaticVariables.RandomItem - 1];
 			ItemPriceText.GetComponent<Text> ().text = prices [StaticVariables.RandomItem - 1].ToString ();
 			TotalPriceText.GetComponent<Text> ().text = StaticVariables.TotalPrice.ToString ();
@@ -383,7 +383,7 @@ public class CollisionDetection : MonoBehaviour {
 			}
 		
 		} else if (StaticVariables.CatergorySelect == 2) {
-			string hintVal3 = StaticVariables.ItemsPriceListForFood [StaticVariables.RandomItem - 1];
+			string hintVal3 = StaticVariables.ItemsPriceListCategory2 [StaticVariables.RandomItem - 1];
 			if (hintVal3 [0] == '1') {
 				HintObj.transform.localPosition = new Vector2 (-55, -60);
 
@@ -413,7 +413,7 @@ public class CollisionDetection : MonoBehaviour {
 
 			} 
 		} else if(StaticVariables.CatergorySelect==3) {
-			string hintVal4 = StaticVariables.ItemsPriceListForGrocery [StaticVariables.RandomItem - 1];
+			string hintVal4 = StaticVariables.ItemsPriceListCategory3 [StaticVariables.RandomItem - 1];
 			if (hintVal4 [0] == '1') {
 				HintObj.transform.localPosition = new Vector2 (-55, -60);
 

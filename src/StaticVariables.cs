@@ -21,14 +21,14 @@ public class StaticVariables : MonoBehaviour {
 	/// what the player sees and the floats are used for sums.
 	/// </summary>
 	public static float[] ItemsPrice1 = {10f,9.5f,8.5f,14f,5.5f,12.5f,14f, 12f,10f,7.5f,8.5f,5.5f,6.5f,4.5f,9.5f};					// 15 values
-	//items prices category2
+	//items prices category1, item group 2
 	public static string[] ItemsPriceList2 = {"1","1.5","2","2.5","3","3.5","4","4.5"};	// 8 values
 	public static float[] ItemsPrice2 = {1f,1.5f,2f,2.5f,3f,3.5f,4f,4.5f};					// 8 values
-	//items prices category3
-	public static string[] ItemsPriceListForFood = {"4.5","3.5","4.5","14","5.5","5.5","7.5", "13","4.5","4.5","2.5","9.5","7.5","5.5","14"};	// 15 values
-	public static float[] ItemsPriceForFood = {4.5f, 3.5f, 4.5f, 14f, 5.5f, 5.5f, 7.5f, 13f, 4.5f, 4.5f, 2.5f, 9.5f, 7.5f, 5.5f, 14f};					// 15 values
-	public static string[] ItemsPriceListForGrocery = {"12","12","14", "10","8.5","7.5","9.5","5.5","6.5","8.5","4.5","5.5","8.5","14","12"};	// 15 values
-	public static float[] ItemsPriceForGrocery = {12f,12f,14f,10f,8.5f,7.5f,9.5f,5.5f,6.5f,8.5f,4.5f,5.5f,8.5f,14f,12f};					// 15 values
+	//items prices category2 and category3
+	public static string[] ItemsPriceListCategory2 = {"4.5","3.5","4.5","14","5.5","5.5","7.5", "13","4.5","4.5","2.5","9.5","7.5","5.5","14"};	// 15 values
+	public static float[] ItemsPriceCategory2 = {4.5f, 3.5f, 4.5f, 14f, 5.5f, 5.5f, 7.5f, 13f, 4.5f, 4.5f, 2.5f, 9.5f, 7.5f, 5.5f, 14f};					// 15 values
+	public static string[] ItemsPriceListCategory3 = {"12","12","14", "10","8.5","7.5","9.5","5.5","6.5","8.5","4.5","5.5","8.5","14","12"};	// 15 values
+	public static float[] ItemsPriceCategory3 = {12f,12f,14f,10f,8.5f,7.5f,9.5f,5.5f,6.5f,8.5f,4.5f,5.5f,8.5f,14f,12f};					// 15 values
 		//Values Going to LEVEL
 		//used to display the value to user
 	public static int[] TotalOrdersByCusomterInLevel = {2,3,4,4,5,5,6,5,7,8};

@@ -623,7 +623,7 @@ public class calculationScript : MonoBehaviour {
 					HintPositionFindAndSet ();
 				}
 			} else if (StaticVariables.CatergorySelect == 2) {
-				if (TotalCount == StaticVariables.ItemsPriceForFood [StaticVariables.RandomItem - 1]) {
+				if (TotalCount == StaticVariables.ItemsPriceCategory2 [StaticVariables.RandomItem - 1]) {
 					LastCount = LastCount + TotalCount;
 					BillTextShow.GetComponent<Text> ().text = LastCount.ToString ();
 					BillTextScreen.GetComponent<Text> ().text = LastCount.ToString ();
@@ -649,7 +649,7 @@ public class calculationScript : MonoBehaviour {
 					HintPositionFindAndSet ();
 				}
 			} else if (StaticVariables.CatergorySelect == 3) {
-				if (TotalCount == StaticVariables.ItemsPriceForGrocery [StaticVariables.RandomItem - 1]) {
+				if (TotalCount == StaticVariables.ItemsPriceCategory3 [StaticVariables.RandomItem - 1]) {
 					LastCount = LastCount + TotalCount;
 					BillTextShow.GetComponent<Text> ().text = LastCount.ToString ();
 					BillTextScreen.GetComponent<Text> ().text = LastCount.ToString ();
@@ -1549,7 +1549,7 @@ public class calculationScript : MonoBehaviour {
 		} else if (StaticVariables.CatergorySelect == 2) {
 			if (PlayerPrefs.GetInt ("BarCode2") == 0) {
 				if (StaticVariables.CustomerEntertained == false) {
-					string getPriceString = StaticVariables.ItemsPriceListForFood [StaticVariables.RandomItem - 1];
+					string getPriceString = StaticVariables.ItemsPriceListCategory2 [StaticVariables.RandomItem - 1];
 					string inputAmt = (getPriceString [0]).ToString ();
 					if (inputAmt == "1") {
 						HintObj.transform.localPosition = new Vector2 (-55f, -60f);
@@ -1597,7 +1597,7 @@ public class calculationScript : MonoBehaviour {
 		} else if (StaticVariables.CatergorySelect == 3) {
 			if (PlayerPrefs.GetInt ("BarCode3") == 0) {
 				if (StaticVariables.CustomerEntertained == false) {
-					string getPriceString = StaticVariables.ItemsPriceListForGrocery [StaticVariables.RandomItem - 1];
+					string getPriceString = StaticVariables.ItemsPriceListCategory3 [StaticVariables.RandomItem - 1];
 					string inputAmt = (getPriceString [0]).ToString ();
 					if (inputAmt == "1") {
 						HintObj.transform.localPosition = new Vector2 (-55f, -60f);
@@ -1840,10 +1840,10 @@ public class calculationScript : MonoBehaviour {
 			}
 		} else if (StaticVariables.CatergorySelect == 2) {
 			if (StaticVariables.CustomerEntertained == false) {
-				// Category 2 takes its expected digits from ItemsPriceListForFood, while
-				// PlusButton compares against ItemsPriceForFood. The string and the number at each
+				// Category 2 takes its expected digits from ItemsPriceListCategory2, while
+				// PlusButton compares against ItemsPriceCategory2. The string and the number at each
 				// index must describe the same price.
-				string getPriceString = StaticVariables.ItemsPriceListForFood [StaticVariables.RandomItem - 1];
+				string getPriceString = StaticVariables.ItemsPriceListCategory2 [StaticVariables.RandomItem - 1];
 				if (getPriceString.Length >= TotalDigitsInput) {
 					string desString;
 					desString = getPriceString.Substring (TotalDigitsInput - 1, 1);
@@ -1851,7 +1851,7 @@ public class calculationScript : MonoBehaviour {
 						if (getPriceString.Length > TotalDigitsInput) {
 							newString = getPriceString.Substring (TotalDigitsInput, 1);
 						}
-						if (getPriceString.Length == TotalDigitsInput && StaticVariables.ItemsPriceForFood [StaticVariables.RandomItem - 1] == TotalCount) {
+						if (getPriceString.Length == TotalDigitsInput && StaticVariables.ItemsPriceCategory2 [StaticVariables.RandomItem - 1] == TotalCount) {
 							HintObj.transform.localPosition = new Vector2 (85f, -120f);
 						} else if (newString == "1") {
 							HintObj.transform.localPosition = new Vector2 (-55f, -60f);
@@ -1957,10 +1957,10 @@ public class calculationScript : MonoBehaviour {
 			}
 		} else if (StaticVariables.CatergorySelect == 3) {
 			if (StaticVariables.CustomerEntertained == false) {
-				// Category 3 takes its expected digits from ItemsPriceListForGrocery, while
-				// PlusButton compares against ItemsPriceForGrocery. The two tables must stay in
+				// Category 3 takes its expected digits from ItemsPriceListCategory3, while
+				// PlusButton compares against ItemsPriceCategory3. The two tables must stay in
 				// step.
-				string getPriceString = StaticVariables.ItemsPriceListForGrocery [StaticVariables.RandomItem - 1];
+				string getPriceString = StaticVariables.ItemsPriceListCategory3 [StaticVariables.RandomItem - 1];
 				if (getPriceString.Length >= TotalDigitsInput) {
 					string desString;
 					desString = getPriceString.Substring (TotalDigitsInput - 1, 1);
@@ -1968,7 +1968,7 @@ public class calculationScript : MonoBehaviour {
 						if (getPriceString.Length > TotalDigitsInput) {
 							newString = getPriceString.Substring (TotalDigitsInput, 1);
 						}
-						if (getPriceString.Length == TotalDigitsInput && StaticVariables.ItemsPriceForGrocery [StaticVariables.RandomItem - 1] == TotalCount) {
+						if (getPriceString.Length == TotalDigitsInput && StaticVariables.ItemsPriceCategory3 [StaticVariables.RandomItem - 1] == TotalCount) {
 							HintObj.transform.localPosition = new Vector2 (85f, -120f);
 						} else if (newString == "1") {
 							HintObj.transform.localPosition = new Vector2 (-55f, -60f);
