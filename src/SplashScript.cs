@@ -62,11 +62,11 @@ public class SplashScript : MonoBehaviour {
 			GameObject.Find ("BackgroundMusic").GetComponent<AudioSource> ().Pause ();
 		}
 		initializeChartBoost ();
-		initializeUnityAdd ();
+		initializeUnityAds ();
 		Invoke ("repeatCharAnim",0.5f);
 	}
 
-	void initializeUnityAdd()
+	void initializeUnityAds()
 	{
 		if (string.IsNullOrEmpty(gameId))
 		{
